@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using Common.Entity;
+using Common;
+using System.Collections;
+
+namespace Scan
+{
+    public class CompareManager
+    {
+        /// <summary>
+        /// Writes the compare result as XML; a null list writes no file. A failed save is logged
+        /// and not rethrown.
+        /// </summary>
+        public static void Build(List<CompareFileInfo> fileList, string fileName)
+        {
+            if (fileList != null)
+            {
+                XmlDocument xmlDoc = new XmlDocument();
+                XmlDeclaration xmldecl = xmlDoc.CreateXmlDeclaration("1.0", null, null);
+                xmlDoc.AppendChild(xmldecl);
+
+                XmlElement root = xmlDoc.CreateElement("CompareResult");
+                xmlDoc.AppendChild(root);
+
+                for (int i = 0; i < fileList.Count; i++)
+                {
+                    XmlElement fileInfo = xmlDoc.CreateElement("FileInfo");
+                    root.AppendChild(fileInfo);
+
+                    XmlElement name = xmlDoc.CreateElement("Name");
+                    name.InnerText = fileList[i].Name;
+                    fileInfo.AppendChild(name);
+
+                    XmlElement status = xmlDoc.CreateElement("Status");
+                    status.InnerText = fileList[i].CompareStatus.ToString();
+                    fileInfo.AppendChild(status);
+
+                }
+                root.SetAttribute("buildtime", DateTime.Now.ToString());
+                root.SetAttribute("count", fileList.Count.ToString());
+
+                try
+                {
+                    xmlDoc.Save(fileName);
+                }
+                catch (Exception ex)
+                {
+                    LogManager.WriteLogT("[生成对比结果XML文件出错]", ex);
+                }
+            }
+
+        }
+        /// <summary>
+        /// Compares by file name, using the baseline as reference. Baseline entries missing now are
+        /// Delete, names present only now are Increased, and Normal entries are left out of the
+        /// result. Returns null if either list is null.
+        /// </summary>
+        public static CompareResult Compare(List<ComparisonFileInfo> orginList, List<ComparisonFileInfo> curList)
+        {
+            if (orginList == null || curList == null)
+            {
+                return null;
+            }
+
+            CompareResult thisResult = new CompareResult();
+            Hashtable curHash = new Hashtable();
+
+            //将当前的文件列表存入哈希
+            for (int i = 0; i < curList.Count; i++)
+            {
+                // Hashtable.Add throws on a duplicate key; the scan keys on lower-cased full
+                // names, so a duplicate here means two entries differing only in case.
+                curHash.Add(curList[i].Name, curList[i]);
+            }
+
+
+            //对照的时候，以原始文件为对照目标进行对比
+            //如果当前文件里有原始文件的记录不存在，那么认为文件被删除了
+            EnumCompareStatus codeStatus;
+            for (int i = 0; i < orginList.Count; i++)
+            {
+                CompareFileInfo resultFileInfo;
+                codeStatus = EnumCompareStatus.Unknow;
+                ComparisonFileInfo originFile = orginList[i];
+                if (curHash.ContainsKey(orginList[i].Name))
+                {
+                    ComparisonFileInfo curFile = (ComparisonFileInfo)curHash[orginList[i].Name];
+                    // Both sides must have scanned successfully before MD5 values are compared; an
+                    // empty MD5 on a denied file never counts as a match.
+                    if (originFile.ScanStatus == EnumScanStatus.Success && curFile.ScanStatus == EnumScanStatus.Success)
+                    {
+                        //文件两头都扫描成功-则比较MD5
+                        if (originFile.MD5 == curFile.MD5)
+                        {
+                            //MD5相同-文件正常
+                            codeStatus = EnumCompareStatus.Normal;
+                        }
+                        else
+                        {
+                            //MD5变动
+                            codeStatus = EnumCompareStatus.Change;
+                        }
+                    }
+                    else if (originFile.ScanStatus == EnumScanStatus.Denied || curFile.ScanStatus == EnumScanStatus.Denied)
+                    {
+                        codeStatus = EnumCompareStatus.Denied;
+                    }
+                    else if (originFile.ScanStatus == EnumScanStatus.Unknow || curFile.ScanStatus == EnumScanStatus.Unknow)
+                    {
+                        codeStatus = EnumCompareStatus.Unknow;
+                    }
+                    // Matched names are removed so that only files new since the baseline remain
+                    // for the loop below.
+                    curHash.Remove(orginList[i].Name);
+                }
+                else
+                {
+                    //当前列表中没有找到原始列表文件记录-则认为文件已删除
+                    codeStatus = EnumCompareStatus.Delete;
+                }
+                if (codeStatus != EnumCompareStatus.Normal)
+                {
+                    resultFileInfo = new CompareFileInfo();
+                    resultFileInfo.Name = originFile.Name;
+                    resultFileInfo.CompareStatus = codeStatus;
+                    thisResult.Files.Add(resultFileInfo);
+                }
+            }
+
+            // Hashtable enumeration order is undefined, so added files come out in no fixed order.
+            foreach (DictionaryEntry curEntry in curHash)
+            {
+
+                ComparisonFileInfo curFile = (ComparisonFileInfo)curEntry.Value;
+                CompareFileInfo resultFileInfo = new CompareFileInfo();
+                resultFileInfo.Name = curFile.Name;
+                resultFileInfo.CompareStatus = EnumCompareStatus.Increased;
+                thisResult.Files.Add(resultFileInfo);
+            }
+            //生成对比结果
+            thisResult.BuildTime = DateTime.Now;
+            return thisResult;
+        }
+    }
+}
