@@ -136,10 +136,11 @@ namespace MIVAZAService
 			}
 
 			
-			// The hour:minute check overwrites boolRes, so the weekday and day-of-month results
-			// above never affect the outcome; only the time match decides the launch.
+			// The time must match, and today must be one of the EveryWeek or EveryMonth days found
+			// above; with neither given the task runs every day.
 			if ((nowTime.Hour == Convert.ToInt16(strTimeArray[0])) && 
-				(nowTime.Minute == Convert.ToInt16(strTimeArray[1]))) 
+				(nowTime.Minute == Convert.ToInt16(strTimeArray[1])) &&
+				(boolRes || (strWeek == "" && strMonth == ""))) 
 			{boolRes=true;}
 			else
 			{boolRes=false;}

@@ -54,7 +54,7 @@ namespace Scan
         }
         /// <summary>
         /// Compares by file name, using the baseline as reference. Baseline entries missing now are
-        /// Delete, names present only now are Increased, and Normal entries are left out of the
+        /// Deleted, names present only now are Added, and NoChange entries are left out of the
         /// result. Returns null if either list is null.
         /// </summary>
         public static CompareResult Compare(List<ComparisonFileInfo> orginList, List<ComparisonFileInfo> curList)
@@ -82,34 +82,34 @@ namespace Scan
             for (int i = 0; i < orginList.Count; i++)
             {
                 CompareFileInfo resultFileInfo;
-                codeStatus = EnumCompareStatus.Unknow;
+                codeStatus = EnumCompareStatus.Unknown;
                 ComparisonFileInfo originFile = orginList[i];
                 if (curHash.ContainsKey(orginList[i].Name))
                 {
                     ComparisonFileInfo curFile = (ComparisonFileInfo)curHash[orginList[i].Name];
                     // Both sides must have scanned successfully before MD5 values are compared; an
                     // empty MD5 on a denied file never counts as a match.
-                    if (originFile.ScanStatus == EnumScanStatus.Success && curFile.ScanStatus == EnumScanStatus.Success)
+                    if (originFile.ScanStatus == EnumScanStatus.OK && curFile.ScanStatus == EnumScanStatus.OK)
                     {
                         //文件两头都扫描成功-则比较MD5
                         if (originFile.MD5 == curFile.MD5)
                         {
                             //MD5相同-文件正常
-                            codeStatus = EnumCompareStatus.Normal;
+                            codeStatus = EnumCompareStatus.NoChange;
                         }
                         else
                         {
                             //MD5变动
-                            codeStatus = EnumCompareStatus.Change;
+                            codeStatus = EnumCompareStatus.Modified;
                         }
                     }
                     else if (originFile.ScanStatus == EnumScanStatus.Denied || curFile.ScanStatus == EnumScanStatus.Denied)
                     {
                         codeStatus = EnumCompareStatus.Denied;
                     }
-                    else if (originFile.ScanStatus == EnumScanStatus.Unknow || curFile.ScanStatus == EnumScanStatus.Unknow)
+                    else if (originFile.ScanStatus == EnumScanStatus.Unknown || curFile.ScanStatus == EnumScanStatus.Unknown)
                     {
-                        codeStatus = EnumCompareStatus.Unknow;
+                        codeStatus = EnumCompareStatus.Unknown;
                     }
                     // Matched names are removed so that only files new since the baseline remain
                     // for the loop below.
@@ -118,9 +118,9 @@ namespace Scan
                 else
                 {
                     //当前列表中没有找到原始列表文件记录-则认为文件已删除
-                    codeStatus = EnumCompareStatus.Delete;
+                    codeStatus = EnumCompareStatus.Deleted;
                 }
-                if (codeStatus != EnumCompareStatus.Normal)
+                if (codeStatus != EnumCompareStatus.NoChange)
                 {
                     resultFileInfo = new CompareFileInfo();
                     resultFileInfo.Name = originFile.Name;
@@ -136,7 +136,7 @@ namespace Scan
                 ComparisonFileInfo curFile = (ComparisonFileInfo)curEntry.Value;
                 CompareFileInfo resultFileInfo = new CompareFileInfo();
                 resultFileInfo.Name = curFile.Name;
-                resultFileInfo.CompareStatus = EnumCompareStatus.Increased;
+                resultFileInfo.CompareStatus = EnumCompareStatus.Added;
                 thisResult.Files.Add(resultFileInfo);
             }
             //生成对比结果

@@ -94,8 +94,8 @@ namespace Scan
             bool readQuest = false;
             int lastIndex = -1;
             int readIndex = 0;
-            // The pattern is lower-cased but matched names are not and the Regex has no IgnoreCase
-            // option, so names with capitals will not match a pattern containing letters.
+            // The pattern is lower-cased; callers match it with RegexOptions.IgnoreCase, so names
+            // match without regard to case.
             filePattern = filePattern.ToLower();
             for (int i = 0; i < filePattern.Length; i++)
             {
@@ -393,7 +393,7 @@ namespace Scan
                                 // in that folder under the scan path; without one it matches the
                                 // name in any folder.
                                 string fileName = Path.GetFileName(excludes[k].Value);
-                                Regex regex = new Regex(FilePatternToRegex(fileName));
+                                Regex regex = new Regex(FilePatternToRegex(fileName), RegexOptions.IgnoreCase);
                                 string directory2 = Path.GetDirectoryName(excludes[k].Value);
                                 if (!string.IsNullOrEmpty(directory2))
                                 {
@@ -439,7 +439,7 @@ namespace Scan
                         }
                         else
                         {
-                            fileInfo.ScanStatus = EnumScanStatus.Success;
+                            fileInfo.ScanStatus = EnumScanStatus.OK;
                             fileInfo.MD5 = md5;
                         }
                         compareList.Add(fileInfo);

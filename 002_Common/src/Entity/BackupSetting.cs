@@ -334,4 +334,22 @@ namespace Common.Entity
       
         #endregion
     }
+
+    public class BackupFileType
+    {
+        private string value;
+
+        /// <summary>
+        /// 备份文件类型,如 *.html; *.* 为全部类型
+        /// </summary>
+        public string Value
+        {
+            get { return value; }
+        }
+
+        public BackupFileType(string value)
+        {
+            this.value = value;
+        }
+    }
 }

@@ -69,6 +69,29 @@ namespace Common.Entity
     /// <summary>
     /// 实体对象
     /// </summary>
+    public class ScanFileType
+    {
+        private string value;
+        /// <summary>
+        /// 文件类型,如 *.html
+        /// </summary>
+        public string Value
+        {
+            get { return value; }
+        }
+
+        /// <summary>
+        /// 提供参数的构造函数
+        /// </summary>
+        /// <param name="value"></param>
+        public ScanFileType(string value)
+        {
+            this.value = value;
+        }
+    }
+    /// <summary>
+    /// 实体对象
+    /// </summary>
     public class ScanPath
     {
         #region 构造函数

@@ -381,7 +381,7 @@ namespace Tools.Modules
         private void DoWork_Compare(object sender, DoWorkEventArgs e)
         {
             Process compareProc = new Process();
-            compareProc.StartInfo.FileName = "scan.exe";
+            compareProc.StartInfo.FileName = Path.Combine(Global.appPath, "scan.exe");
             compareProc.StartInfo.UseShellExecute = false;
             compareProc.StartInfo.CreateNoWindow = true;
             try
@@ -447,7 +447,7 @@ namespace Tools.Modules
         private void DoWork_BuildComparisonTable(object sender, DoWorkEventArgs e)
         {
             Process buildComparisonTableProc = new Process();
-            buildComparisonTableProc.StartInfo.FileName = "scan.exe";
+            buildComparisonTableProc.StartInfo.FileName = Path.Combine(Global.appPath, "scan.exe");
             // The -n argument is the only difference from the start info used by DoWork_Compare.
             buildComparisonTableProc.StartInfo.Arguments = "-n";
             buildComparisonTableProc.StartInfo.UseShellExecute = false;
