@@ -134,6 +134,8 @@ namespace Tools.Forms
             // 
             this.tbFtInput.Name = "tbFtInput";
             this.tbFtInput.Size = new System.Drawing.Size(160, 25);
+            // Mono sizes an empty ToolStripTextBox by its text; the width stays as a minimum.
+            this.tbFtInput.TextBox.MinimumSize = new System.Drawing.Size(160, 0);
             // 
             // btnFtInputAdd
             // 
@@ -235,6 +237,8 @@ namespace Tools.Forms
             // 
             this.tbExcludeInput.Name = "tbExcludeInput";
             this.tbExcludeInput.Size = new System.Drawing.Size(160, 25);
+            // Mono sizes an empty ToolStripTextBox by its text; the width stays as a minimum.
+            this.tbExcludeInput.TextBox.MinimumSize = new System.Drawing.Size(160, 0);
             // 
             // btnExcludeInputAdd
             // 

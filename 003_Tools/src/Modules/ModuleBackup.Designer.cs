@@ -136,6 +136,8 @@ namespace Tools.Modules
             // 
             this.tbFtInput.Name = "tbFtInput";
             this.tbFtInput.Size = new System.Drawing.Size(140, 25);
+            // Mono sizes an empty ToolStripTextBox by its text; the width stays as a minimum.
+            this.tbFtInput.TextBox.MinimumSize = new System.Drawing.Size(140, 0);
             // 
             // btnFtInputAdd
             // 

@@ -661,6 +661,8 @@ namespace Tools.Modules
             // 
             this.tbFTInput.Name = "tbFTInput";
             this.tbFTInput.Size = new System.Drawing.Size(140, 25);
+            // Mono sizes an empty ToolStripTextBox by its text; the width stays as a minimum.
+            this.tbFTInput.TextBox.MinimumSize = new System.Drawing.Size(140, 0);
             // 
             // btnFtInputAdd
             // 
