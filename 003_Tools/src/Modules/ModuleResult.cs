@@ -68,7 +68,6 @@ namespace Tools.Modules
             doc.Load(fileName);
             XmlNode root = doc.SelectSingleNode("CompareResult");
             CompareResult result = new CompareResult();
-            result.BuildTime = Convert.ToDateTime(root.Attributes["buildtime"].Value);
             foreach (XmlNode node in root.SelectNodes("FileInfo"))
             {
                 CompareFileInfo info = new CompareFileInfo();
