@@ -121,7 +121,7 @@ namespace Tests
                 {
                     Gui.Get<ToolStripTextBox>(form, "tbExcludeInput").Text = "cache";
                     Gui.Click(form, "btnExcludeInputAdd_Click");
-                    Gui.Get<ToolStripTextBox>(form, "tbFtInput").Text = "cfg";
+                    Gui.Get<ToolStripTextBox>(form, "tbFtInput").Text = "*.cfg";
                     Gui.Click(form, "btnFtInputAdd_Click");
                     form.Close();
                 }
@@ -153,7 +153,7 @@ namespace Tests
 
             XElement path = Xml("ScanSetting.xml").Element("Paths").Elements("Path").Single();
             Assert.Equal(site, path.Attribute("value").Value);
-            Assert.Equal("cfg", path.Element("FileTypes").Element("FileType").Attribute("value").Value);
+            Assert.Equal("*.cfg", path.Element("FileTypes").Element("FileType").Attribute("value").Value);
             XElement exclude = path.Element("Excludes").Element("Exclude");
             Assert.Equal(new[] { "cache", "2" }, new[] { exclude.Attribute("value").Value, exclude.Attribute("type").Value });
             Assert.Equal(new[] { site }, Xml("BackupSetting.xml").Element("Paths").Elements("Path").Select(e => e.Attribute("value").Value));

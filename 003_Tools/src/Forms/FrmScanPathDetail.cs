@@ -78,9 +78,9 @@ namespace Tools.Forms
 
         private void btnFtInputAdd_Click(object sender, EventArgs e)
         {
-            // Allows letters, digits and the listed punctuation only. For example "txt" and ".log"
-            // pass, while "*.txt" or "a b" fail silently with no message.
-            Regex re = new Regex(@"^[a-zA-Z0-9`~!@#$%^&(){}'._-]+$");
+            // Input must be "*." followed by letters, digits and the listed punctuation. For example
+            // "*.txt" passes, while "txt" or "*.a b" fail silently with no message.
+            Regex re = new Regex(@"^[*][.][a-zA-Z0-9`~!@#$%^&(){}'._-]+$");
             string input = tbFtInput.Text.Trim();
             if (!string.IsNullOrEmpty(input))
             {
