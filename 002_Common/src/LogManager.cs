@@ -48,11 +48,17 @@ namespace Common
                 // stay in order, but writes from other processes are not coordinated.
                 StreamWriter sw = File.AppendText(LogFullName);
                 
+                try
+                {
+                    sw.WriteLine(message);
 
-                sw.WriteLine(message);
-
-                sw.Flush();
-                sw.Close();
+                    sw.Flush();
+                }
+                finally
+                {
+                    // Closed also when the write fails, so the file is not left locked.
+                    sw.Close();
+                }
 
             }
             catch

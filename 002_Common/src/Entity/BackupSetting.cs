@@ -30,9 +30,12 @@ namespace Common.Entity
             Hashtable result = new Hashtable();
             foreach (BackupPath t in paths)
             {
-                // Unlike the other lookup builders, this one calls Add with no Contains check, so
-                // two paths that differ only in case throw an ArgumentException.
-                result.Add(t.Value.ToLower(), t);
+                // Two paths that differ only in case share one key; the first of them is kept.
+                string key = t.Value.ToLower();
+                if (!result.Contains(key))
+                {
+                    result.Add(key, t);
+                }
             }
             return result;
         }
@@ -162,8 +165,8 @@ namespace Common.Entity
         public void AddGlobalFileTypes(params BackupFileType[] filetypes)
         {
 
-            // The same rule as in ScanSetting applies: duplicates inside one call are not removed,
-            // and the list is sorted afterwards.
+            // The same rule as in ScanSetting applies: each type is added once, also when one call
+            // holds it twice, and the list is sorted afterwards.
             Hashtable globalhash = GetGlobalFileTypesHash();
             for (int i = 0; i < filetypes.Length; i++)
             {
@@ -171,6 +174,7 @@ namespace Common.Entity
                 if (!globalhash.Contains(key))
                 {
                     GlobalFileTypes.Add(filetypes[i]);
+                    globalhash.Add(key, filetypes[i]);
                 }
             }
 
@@ -282,9 +286,12 @@ namespace Common.Entity
             Hashtable fileTypesHash = new Hashtable();
             foreach (BackupFileType t in FileTypes)
             {
-                // The keys are added with no duplicate check, so two types that differ only in
-                // case throw here, and so do the AllFileTypes getter and setter.
-                fileTypesHash.Add(t.Value.ToLower(), t);
+                // Two types that differ only in case share one key; the first of them is kept.
+                string key = t.Value.ToLower();
+                if (!fileTypesHash.Contains(key))
+                {
+                    fileTypesHash.Add(key, t);
+                }
             }
             return fileTypesHash;
         }

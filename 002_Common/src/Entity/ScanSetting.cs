@@ -342,8 +342,8 @@ namespace Common.Entity
         public void AddGlobalFileTypes(params ScanFileType[] filetypes)
         {
 
-            // The table is built once before the loop, so duplicates within filetypes itself are
-            // not caught, e.g. adding "*.doc" twice appends it twice.
+            // Each added type goes into the table too, so duplicates within filetypes itself are
+            // caught, e.g. adding "*.doc" twice appends it once.
             Hashtable globalhash = GetGlobalFileTypesHash();
             for (int i = 0; i < filetypes.Length; i++)
             {
@@ -351,6 +351,7 @@ namespace Common.Entity
                 if (!globalhash.Contains(key))
                 {
                     GlobalFileTypes.Add(filetypes[i]);
+                    globalhash.Add(key, filetypes[i]);
                 }
             }
 
