@@ -38,11 +38,23 @@ namespace Tests
         }
 
         /// <summary>
-        /// Starts the program by its path, as the GUI and the service do, and returns its output.
+        /// Takes every permission from a file or folder of the output folder.
         /// </summary>
-        public string Run(string exe, string args = "")
+        public void Deny(string name)
         {
-            ProcessStartInfo info = new ProcessStartInfo(PathOf(exe), args);
+            Process.Start("chmod", "000 " + PathOf(name)).WaitForExit();
+        }
+
+        /// <summary>
+        /// Starts the program by its path, as the GUI and the service do, and returns its output.
+        /// asUser drops root's right to pass over file permissions, so that what Deny took is
+        /// denied to the program as to any user.
+        /// </summary>
+        public string Run(string exe, string args = "", bool asUser = false)
+        {
+            ProcessStartInfo info = asUser
+                ? new ProcessStartInfo("setpriv", string.Format("--bounding-set=-dac_override,-dac_read_search mono {0} {1}", PathOf(exe), args))
+                : new ProcessStartInfo(PathOf(exe), args);
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             info.WorkingDirectory = Dir;

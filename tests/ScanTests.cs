@@ -48,12 +48,14 @@ namespace Tests
         [Fact]
         public void BuildTable_TakesTheFileTypesAndLeavesOutTheExcludes()
         {
+            // Beside the excluded folder "cache", a folder whose name starts with it.
+            programs.Write("site/cached/y.html", "g");
             programs.Write("ComparisonTable.xml", "<ComparisonTable />");
             programs.Run("scan.exe", "-n");
 
             Dictionary<string, XElement> table = Table();
-            Assert.Equal(new[] { "app.cfg", "index.html", "sub/page.html" }, table.Keys.OrderBy(k => k, StringComparer.Ordinal));
-            Assert.Equal("3", XDocument.Load(programs.PathOf("ComparisonTable.xml")).Root.Attribute("count").Value);
+            Assert.Equal(new[] { "app.cfg", "cached/y.html", "index.html", "sub/page.html" }, table.Keys.OrderBy(k => k, StringComparer.Ordinal));
+            Assert.Equal("4", XDocument.Load(programs.PathOf("ComparisonTable.xml")).Root.Attribute("count").Value);
             string md5 = BitConverter.ToString(MD5.Create().ComputeHash(File.ReadAllBytes(Path.Combine(site, "index.html")))).Replace("-", "");
             Assert.Equal(md5, table["index.html"].Element("MD5").Value);
             Assert.Equal(((int)EnumScanStatus.OK).ToString(), table["index.html"].Element("Status").Value);
@@ -79,6 +81,21 @@ namespace Tests
             Assert.Equal(result, last[0]);
             Assert.Equal("3", last[2]);
             Assert.Contains("Scan.exe执行结束", File.ReadAllText(Directory.GetFiles(programs.PathOf("log"), "SCAN_*.Log").Single()));
+        }
+
+        [Fact]
+        public void BuildTable_MarksADeniedFileAndSkipsADeniedFolder()
+        {
+            programs.Deny("site/index.html");
+            programs.Deny("site/sub");
+
+            string output = programs.Run("scan.exe", "-n", true);
+
+            Assert.Contains("Success", output);
+            Dictionary<string, XElement> table = Table();
+            Assert.Equal(new[] { "app.cfg", "index.html" }, table.Keys.OrderBy(k => k, StringComparer.Ordinal));
+            Assert.Equal(((int)EnumScanStatus.Denied).ToString(), table["index.html"].Element("Status").Value);
+            Assert.Equal(((int)EnumScanStatus.OK).ToString(), table["app.cfg"].Element("Status").Value);
         }
 
         [Fact]
@@ -109,6 +126,13 @@ namespace Tests
             Assert.DoesNotMatch(ScanManager.FilePatternToRegex("a??.txt"), "abcd.txt");
             Assert.Matches(ScanManager.FilePatternToRegex("a.b.log"), "a.b.log");
             Assert.Matches(new Regex(ScanManager.FilePatternToRegex("thumbs.db"), RegexOptions.IgnoreCase), "Thumbs.db");
+            // Each of the patterns that ';' separates stands on its own.
+            Assert.Matches(ScanManager.FilePatternToRegex("*.jpg;*.png"), "a.jpg");
+            Assert.Matches(ScanManager.FilePatternToRegex("*.jpg;*.png"), "b.png");
+            Assert.DoesNotMatch(ScanManager.FilePatternToRegex("*.jpg;*.png"), "c.gif");
+            // Other characters match themselves.
+            Assert.Matches(ScanManager.FilePatternToRegex("file(1)+.txt"), "file(1)+.txt");
+            Assert.DoesNotMatch(ScanManager.FilePatternToRegex("file(1)+.txt"), "file11.txt");
         }
 
         private static ComparisonFileInfo Entry(string name, string md5, EnumScanStatus status)

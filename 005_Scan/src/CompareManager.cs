@@ -11,10 +11,11 @@ namespace Scan
     {
         /// <summary>
         /// Writes the compare result as XML; a null list writes no file. A failed save is logged
-        /// and not rethrown.
+        /// and not rethrown; either gives false.
         /// </summary>
-        public static void Build(List<CompareFileInfo> fileList, string fileName)
+        public static bool Build(List<CompareFileInfo> fileList, string fileName)
         {
+            bool isSuccess = false;
             if (fileList != null)
             {
                 XmlDocument xmlDoc = new XmlDocument();
@@ -44,13 +45,14 @@ namespace Scan
                 try
                 {
                     xmlDoc.Save(fileName);
+                    isSuccess = true;
                 }
                 catch (Exception ex)
                 {
                     LogManager.WriteLogT("[生成对比结果XML文件出错]", ex);
                 }
             }
-
+            return isSuccess;
         }
         /// <summary>
         /// Compares by file name, using the baseline as reference. Baseline entries missing now are

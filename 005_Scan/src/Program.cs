@@ -10,7 +10,7 @@ namespace Scan
 {
     /// <summary>
     /// Entry point: loads the scan settings, then either rebuilds the baseline table or compares
-    /// the current files against it.
+    /// the current files against it. The exit code is 1 when that failed, so the GUI can say so.
     /// </summary>
     class Program
     {
@@ -41,6 +41,7 @@ namespace Scan
             {
                 isError = true;
                 Console.WriteLine("读取扫描配置文件失败！");
+                Environment.ExitCode = 1;
 
             }
 
@@ -91,25 +92,32 @@ namespace Scan
                     if (originList == null)
                     {
                         LogManager.WriteLogT("读取对照表失败，对比失败");
+                        Environment.ExitCode = 1;
                         return;
                     }
                     if (curList == null)
                     {
                         LogManager.WriteLogT("获取当前文件信息失败，对比失败");
+                        Environment.ExitCode = 1;
                         return;
                     }
                     CompareResult result = CompareManager.Compare(originList, curList);
                     if (result == null)
                     {
                         LogManager.WriteLogT("无法获得对比结果，对比失败");
+                        Environment.ExitCode = 1;
                         return;
                     }
 
-                    // "hh" is a 12-hour clock, so runs twelve hours apart within one day get the
-                    // same file name and the later one overwrites the earlier.
-                    string compareFileName = string.Format("RESULT_{0}.xml", DateTime.Now.ToString("yyyyMMdd_hhmmss"));
+                    // "HH" is a 24-hour clock, so runs twelve hours apart get different names.
+                    string compareFileName = string.Format("RESULT_{0}.xml", DateTime.Now.ToString("yyyyMMdd_HHmmss"));
                     string filefullname = Path.Combine(Global.ResultFolderPath, compareFileName);
-                    CompareManager.Build(result.Files, filefullname);
+                    if (!CompareManager.Build(result.Files, filefullname))
+                    {
+                        LogManager.WriteLogT("生成对比结果失败，对比失败");
+                        Environment.ExitCode = 1;
+                        return;
+                    }
 
                     LogManager.WriteLog("对比成功！创建对比结果成功！");
                     StreamWriter sw;
@@ -150,11 +158,15 @@ namespace Scan
                 File.Copy(path, bakPath, true);
             }
             List<ComparisonFileInfo> compareList = ScanManager.Scan(filter);
-            // If the scan returns null, BuildComparisonTable writes nothing, yet the success
-            // messages below are still printed.
-            ScanManager.BuildComparisonTable(compareList, Path.Combine(Global.AppPath, "ComparisonTable.xml"));
-
-           
+            // If the scan returns null, or the save fails, BuildComparisonTable writes nothing and
+            // the failure is reported instead.
+            if (!ScanManager.BuildComparisonTable(compareList, Path.Combine(Global.AppPath, "ComparisonTable.xml")))
+            {
+                LogManager.WriteLog("创建对照表失败！");
+                Console.WriteLine("Build the file of scan (comparison table) Failed!");
+                Environment.ExitCode = 1;
+                return;
+            }
 
             LogManager.WriteLog("创建对照表成功！");
             Console.WriteLine("Build the file of scan (comparison table) Success!");            

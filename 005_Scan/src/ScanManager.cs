@@ -16,10 +16,11 @@ namespace Scan
     {
         /// <summary>
         /// Saves the baseline table. The scan status is written as its integer value, so Read can
-        /// cast it back.
+        /// cast it back. Returns false when there is no list or the save failed.
         /// </summary>
-        public static void BuildComparisonTable(List<ComparisonFileInfo> fileList, string fileName)
+        public static bool BuildComparisonTable(List<ComparisonFileInfo> fileList, string fileName)
         {
+            bool isSuccess = false;
             if (fileList != null)
             {
                 XmlDocument xmlDoc = new XmlDocument();
@@ -72,13 +73,14 @@ namespace Scan
                     {
                         File.Delete(bakPath);
                     }
+                    isSuccess = true;
                 }
                 catch (Exception ex)
                 {
                     LogManager.WriteLogT("[生成扫描文件出错]", ex);
                 }
             }
-
+            return isSuccess;
         }
         /// <summary>
         /// 将文件过滤条件声明转换为正则表达式
@@ -90,6 +92,11 @@ namespace Scan
         /// <returns></returns>
         public static string FilePatternToRegex(string filePattern)
         {
+            // Each ';'-separated pattern is translated on its own, with its own group and anchors.
+            if (filePattern.Contains(";"))
+            {
+                return string.Join("|", filePattern.Split(';').Select(pattern => FilePatternToRegex(pattern)));
+            }
             StringBuilder regexBuilder = new StringBuilder("^");
             bool readQuest = false;
             int lastIndex = -1;
@@ -154,9 +161,8 @@ namespace Scan
                                 }
                                 continue;
                             }
-                        // ';' turns into alternation inside the pattern, but the group and the
-                        // "^"/"$" anchors wrap only the ends, so anchoring does not apply evenly
-                        // to each alternative.
+                        // A ';' no longer reaches here: the patterns it separates are translated
+                        // one by one above.
                         case ';':
                             {
                                 regexBuilder.Append("|");
@@ -164,9 +170,8 @@ namespace Scan
                             }
                         default:
                             {
-                                // Other characters are appended unescaped, so regex metacharacters
-                                // such as '+', '(' or '[' keep their regex meaning.
-                                regexBuilder.Append(x);
+                                // Other characters are escaped, so '+', '(' or '[' match themselves.
+                                regexBuilder.Append(Regex.Escape(x.ToString()));
                                 break;
                             }
                     }
@@ -251,8 +256,8 @@ namespace Scan
             }
         }
         /// <summary>
-        /// Scans each configured path. Any exception that escapes, including one opening a file,
-        /// makes the whole result null.
+        /// Scans each configured path. A file that cannot be opened is marked Denied; any other
+        /// exception that escapes makes the whole result null.
         /// </summary>
         public static List<ComparisonFileInfo> Scan(ScanSetting setting)
         {
@@ -330,13 +335,13 @@ namespace Scan
                     //遍历文件类型，获取原始文件列表
                     for (int j = 0; j < fileTypes.Count; j++)
                     {
-                        FileInfo[] scanFiles = null;
+                        List<FileInfo> scanFiles = null;
                         try
                         {
-                            // A type whose search fails, for example because of a denied
-                            // subfolder, contributes no files at all for this path; the failure is
-                            // only logged.
-                            scanFiles = directory.GetFiles(fileTypes[j].Value, SearchOption.AllDirectories);
+                            // A denied subfolder is skipped; a type whose search fails otherwise,
+                            // for example on a missing path, contributes no files for this path and
+                            // the failure is only logged.
+                            scanFiles = FileSearch.GetFiles(directory, fileTypes[j].Value);
                         }
                         catch (Exception ex)
                         {
@@ -346,7 +351,7 @@ namespace Scan
 
                         if (scanFiles != null)
                         {
-                            for (int k = 0; k < scanFiles.Length; k++)
+                            for (int k = 0; k < scanFiles.Count; k++)
                             {
                                 string fileKey = scanFiles[k].FullName.ToLower();
                                 if (!hashFch.ContainsKey(fileKey))
@@ -361,14 +366,14 @@ namespace Scan
                     var cacheFileInfoList = new List<FileInfo>(fileInfoList);
                     for (int j = 0; j < cacheFileInfoList.Count; j++)
                     {
-                        string fileinfoPath = cacheFileInfoList[j].DirectoryName.ToLower();
+                        string fileinfoPath = cacheFileInfoList[j].DirectoryName.ToLower() + Path.DirectorySeparatorChar;
                         for (int k = 0; k < excludes.Count; k++)
                         {
                             if (excludes[k].Type == ExcludeType.Directory)
                             {
-                                // The directory exclude is a plain string prefix check, so
-                                // excluding "bin" also drops files under "binaries".
-                                string excludePath = Path.Combine(path.Value, excludes[k].Value).ToLower();
+                                // Both paths end in a separator, so excluding "bin" drops the files
+                                // under "bin" but not those under "binaries".
+                                string excludePath = Path.Combine(path.Value, excludes[k].Value).ToLower().TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                 if (fileinfoPath.Length >= excludePath.Length)
                                 {
                                     string fileinfoPrefix = fileinfoPath.Substring(0, excludePath.Length);
@@ -423,11 +428,18 @@ namespace Scan
                         fileInfo.CreationTime = fileInfoList[j].CreationTime;
                         fileInfo.LastWriteTime = fileInfoList[j].LastWriteTime;
                         fileInfo.Size = fileInfoList[j].Length;
-                        // OpenRead throws for a locked or denied file before MD5 is reached, which
-                        // aborts the whole scan through the outer catch.
-                        FileStream fs = fileInfoList[j].OpenRead();
-                        string md5 = MD5(fs);
-                        fs.Close();
+                        // OpenRead throws for a locked or denied file before MD5 is reached; that
+                        // file alone gets no MD5 and is marked Denied below.
+                        string md5 = null;
+                        try
+                        {
+                            FileStream fs = fileInfoList[j].OpenRead();
+                            md5 = MD5(fs);
+                            fs.Close();
+                        }
+                        catch (Exception)
+                        {
+                        }
                         // A Denied file keeps an empty MD5, so the comparison reports it as Denied
                         // instead of Change.
                         if (string.IsNullOrEmpty(md5)|| md5 =="DENIED")
