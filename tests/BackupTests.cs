@@ -29,11 +29,15 @@ namespace Tests
                 "<GlobalFileTypes><FileType value=\"{2}\" /></GlobalFileTypes></BackupSetting>", savePath, programs.PathOf("site"), globalType));
         }
 
-        private static string[] Entries(string zip)
+        /// <summary>
+        /// The names of the entries, each below the folder named after the backed-up path.
+        /// </summary>
+        private string[] Entries(string zip)
         {
+            string store = programs.PathOf("site").TrimStart('/') + "/";
             using (ZipFile file = new ZipFile(zip))
             {
-                return file.Cast<ZipEntry>().Select(e => Path.GetFileName(e.Name)).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+                return file.Cast<ZipEntry>().Select(e => e.Name.Replace(store, "")).OrderBy(n => n, StringComparer.Ordinal).ToArray();
             }
         }
 
@@ -45,7 +49,7 @@ namespace Tests
             programs.Run("backup.exe", "-output");
 
             string zip = Directory.GetFiles(programs.PathOf("backup"), "BACKUP_*.zip").Single();
-            Assert.Equal(new[] { "index.html", "notes.txt", "此次备份信息.txt" }, Entries(zip));
+            Assert.Equal(new[] { "site/index.html", "site/sub/notes.txt", "此次备份信息.txt" }, Entries(zip));
             string[] last = File.ReadAllLines(programs.PathOf("LastBackup"));
             Assert.Equal(new[] { zip, "True", "0" }, last.Skip(1));
         }
@@ -55,10 +59,13 @@ namespace Tests
         {
             string savePath = programs.PathOf("saved");
             WriteSetting(savePath, "*.*");
+            // A folder that cannot be read is left out, and the rest is still backed up.
+            programs.Write("site/private/key.txt", "d");
+            programs.Deny("site/private");
 
-            programs.Run("backup.exe");
+            programs.Run("backup.exe", "", true);
 
-            Assert.Equal(new[] { "app.cfg", "index.html", "notes.txt", "此次备份信息.txt" }, Entries(Directory.GetFiles(savePath).Single()));
+            Assert.Equal(new[] { "site/app.cfg", "site/index.html", "site/sub/notes.txt", "此次备份信息.txt" }, Entries(Directory.GetFiles(savePath).Single()));
             Assert.False(Directory.Exists(programs.PathOf("backup")));
         }
 

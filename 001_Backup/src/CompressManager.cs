@@ -46,16 +46,16 @@ namespace Backup
                     if (Directory.Exists(sourcePath))
                     {
                         // index is the prefix length cut from each file path, so entries keep the
-                        // source folder's own name. For C:\data\docs the parent is "data", so
-                        // index = 3 + 4 + 1 = 8 and a file becomes "docs\...".
+                        // source folder's own name. For C:\data\docs the parent is "C:\data", so
+                        // index = 7 + 1 = 8 and a file becomes "docs\...".
                         string root = Directory.GetDirectoryRoot(sourcePath);
                         int index = root.Length;
                         if (Path.GetFullPath(sourcePath) != root)
                         {
-                            string folderName = Directory.GetParent(sourcePath).Name;
+                            string folderName = Directory.GetParent(sourcePath).FullName;
                             if (folderName != root)
                             {
-                                index = index + folderName.Length + 1;
+                                index = folderName.Length + 1;
                             }
                         }
                         // Turns a path like C:\data\docs into "C_data_docs" so each source folder
@@ -90,8 +90,8 @@ namespace Backup
                         List<string> sourceFiles = new List<string>();
                         if(setting.AllFileTypes || bp.AllFileTypes)
                         {
-                            string[] fileNames = Directory.GetFiles(sourcePath, "*", SearchOption.AllDirectories);
-                            sourceFiles.AddRange(fileNames);
+                            // A subfolder that cannot be read is skipped, not the whole backup.
+                            sourceFiles.AddRange(FileSearch.GetFiles(new DirectoryInfo(sourcePath), "*").Select(f => f.FullName));
                         }
                         else
                         {
@@ -99,17 +99,17 @@ namespace Backup
                             {
                                 try
                                 {
-                                    // Overlapping patterns can still return the same file twice,
-                                    // adding a duplicate entry; a bad pattern is logged and
-                                    // skipped.
-                                    string[] fileNames = Directory.GetFiles(sourcePath, ft.Value, SearchOption.AllDirectories);
-                                    sourceFiles.AddRange(fileNames);
+                                    // A file found by two overlapping patterns is listed once, below;
+                                    // a bad pattern is logged and skipped, and so is a subfolder
+                                    // that cannot be read.
+                                    sourceFiles.AddRange(FileSearch.GetFiles(new DirectoryInfo(sourcePath), ft.Value).Select(f => f.FullName));
                                 }
                                 catch (Exception ex)
                                 {
                                     LogManager.WriteLogT("获取文件名数组失败", ex);
                                 }
                             }
+                            sourceFiles = sourceFiles.Distinct().ToList();
                         }
 
                         foreach (string s in sourceFiles)
@@ -132,6 +132,15 @@ namespace Backup
                                 // Any failure to open, read or add a file records its path and
                                 // moves on to the next file.
                                 list.Add(s);
+                            }
+                            finally
+                            {
+                                // Each file is closed once read, or once its read failed.
+                                if (stream != null)
+                                {
+                                    stream.Close();
+                                    stream = null;
+                                }
                             }
                         }
                     }

@@ -30,10 +30,9 @@ namespace Backup
             // nothing and writes no LastBackup record.
             if (setting != null)
             {
-                // The format string has no placeholder, so the date argument is ignored and every
-                // run appends to the same BACKUP.Log.
+                // One log a day, as scan.exe keeps.
                 LogManager.LogFullName = Path.Combine(Global.logFolderPath,
-                    string.Format("BACKUP.Log", DateTime.Now.ToString("yyyyMMdd")));
+                    string.Format("BACKUP_{0}.Log", DateTime.Now.ToString("yyyyMMdd")));
 
                 LogManager.WriteLog("--------------------------------------------");
                 LogManager.WriteLogT("备份开始");
