@@ -16,11 +16,11 @@ namespace Tests
             programs.Dispose();
         }
 
-        private static string AutoServer(string program, string runDateTime, string everyWeek)
+        private static string AutoServer(string program, string runDateTime, string everyWeek, string runParam = "", string runPerTime = "")
         {
-            return string.Format("<AutoServer><RunProgram>{0}</RunProgram><RunParam></RunParam><RunIdle>0</RunIdle><RunPerTime></RunPerTime>" +
+            return string.Format("<AutoServer><RunProgram>{0}</RunProgram><RunParam>{3}</RunParam><RunIdle>0</RunIdle><RunPerTime>{4}</RunPerTime>" +
                 "<RunOnceTime></RunOnceTime><RunDateTime>{1}</RunDateTime><EveryWeek>{2}</EveryWeek><EveryMonth></EveryMonth></AutoServer>",
-                program, runDateTime, everyWeek);
+                program, runDateTime, everyWeek, runParam, runPerTime);
         }
 
         /// <summary>
@@ -42,11 +42,13 @@ namespace Tests
                 "<GlobalFileTypes><FileType value=\"*.html\" /></GlobalFileTypes></ScanSetting>", programs.PathOf("site")));
             programs.Write("BackupSetting.xml", "<BackupSetting savepath=\"\"><Paths /><GlobalFileTypes /></BackupSetting>");
             // The first tick comes a minute after the start, so both run at the next minute; backup.exe
-            // only on a day that is not today.
+            // only on a day that is not today. A task run every RunPerTime seconds does not run at
+            // its first tick, whatever the intervals of the other tasks.
             AwayFromTheMinuteEnd();
             string at = DateTime.Now.AddMinutes(1).ToString("HH:mm");
             string tomorrow = ((int)DateTime.Now.AddDays(1).DayOfWeek == 0 ? 7 : (int)DateTime.Now.AddDays(1).DayOfWeek).ToString();
-            programs.Write("SchedulerServer.xml", "<SchedulerServer>" + AutoServer("scan.exe", at, "") + AutoServer("backup.exe", at, tomorrow) + "</SchedulerServer>");
+            programs.Write("SchedulerServer.xml", "<SchedulerServer>" + AutoServer("scan.exe", at, "") + AutoServer("backup.exe", at, tomorrow) +
+                AutoServer("/bin/touch", "", "", programs.PathOf("every600"), "600") + AutoServer("/bin/touch", "", "", programs.PathOf("every30"), "30") + "</SchedulerServer>");
 
             ProcessStartInfo info = new ProcessStartInfo("mono-service", string.Format("-d:{0} -l:{1} MIVAZAService.exe", programs.Dir, programs.PathOf("service.lock")));
             info.UseShellExecute = false;
@@ -63,6 +65,7 @@ namespace Tests
                 Assert.Contains("CMD PATH:" + programs.PathOf("scan.exe"), File.ReadAllText(log));
                 Assert.True(File.Exists(programs.PathOf("ComparisonTable.xml")));
                 Assert.False(File.Exists(programs.PathOf("LastBackup")));
+                Assert.False(File.Exists(programs.PathOf("every30")));
             }
             finally
             {
@@ -86,9 +89,32 @@ namespace Tests
         }
 
         [Fact]
-        public void OnRunIdle_ReadsTheFreeMemory()
+        public void OnRunIdle_IsFalseWhileTheProcessorIsBusy()
         {
-            Assert.True(new SchedulerThread("", "", "", "1").OnRunIdle("1"));
+            bool busy = true;
+            for (int i = 0; i < Environment.ProcessorCount; i++)
+            {
+                new Thread(() => { while (Volatile.Read(ref busy)) { } }) { IsBackground = true }.Start();
+            }
+            try
+            {
+                Assert.False(new SchedulerThread("", "", "", "1").OnRunIdle("1"));
+            }
+            finally
+            {
+                busy = false;
+            }
+        }
+
+        [Fact]
+        public void WriteLog_WhenTheLogIsHeldOpen_DropsTheLine()
+        {
+            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SchedulerServer.txt");
+            using (new FileStream(log, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+            {
+                SchedulerServer.WriteLog("held");
+            }
+            Assert.DoesNotContain("held", File.ReadAllText(log));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using System.ServiceProcess;
@@ -29,8 +30,8 @@ namespace MIVAZAService
         /// </summary>
         private System.Data.DataTable dtPerSec;
 
-        //记录上一次启动循环任务开始的时间
-        private string _runPerTimeCache;
+        //记录上一次启动循环任务开始的时间, one per RunProgram and RunParam
+        private Hashtable _runPerTimeCache = new Hashtable();
 
 
         protected override void Dispose(bool disposing)
@@ -70,7 +71,7 @@ namespace MIVAZAService
             }
 
             //启动检查计划任务的新线程
-            _runPerTimeCache = null;
+            _runPerTimeCache.Clear();
             // The first tick comes one minute after start, not at once.
             SchedulerTimer.Interval = 60 * 1000;//每1000毫秒=1秒,1分钟=60秒
             SchedulerTimer.Elapsed += new System.Timers.ElapsedEventHandler(SchedulerTimer_Elapsed);
@@ -152,19 +153,21 @@ namespace MIVAZAService
                         string strRunPerTime = dr["RunPerTime"].ToString();
                         string strRunProgram = dr["RunProgram"].ToString();
                         string strRunParam = dr["RunParam"].ToString();
+                        // Each row keeps its own time, found by its program and parameters.
+                        string strCacheKey = strRunProgram + " " + strRunParam;
 
                         //每运行一次就修改RunOnceTime
-                        if (string.IsNullOrEmpty(_runPerTimeCache))
+                        if (string.IsNullOrEmpty((string)_runPerTimeCache[strCacheKey]))
                         {
                             // On the first tick the time is set two seconds in the past, so it
                             // counts as already reached.
-                            _runPerTimeCache = DateTime.Now.AddSeconds(-2).ToString();
-                            dr["RunOnceTime"] = _runPerTimeCache;
+                            _runPerTimeCache[strCacheKey] = DateTime.Now.AddSeconds(-2).ToString();
+                            dr["RunOnceTime"] = _runPerTimeCache[strCacheKey];
                         }
                         else
                         {
                             //第二次循环开始，直接读取缓存的时间
-                            DateTime RunOnceTime = Convert.ToDateTime(_runPerTimeCache);
+                            DateTime RunOnceTime = Convert.ToDateTime(_runPerTimeCache[strCacheKey]);
                             if (RunOnceTime < DateTime.Now)
                             {
                                 // The time is stepped forward by whole intervals until it is no
@@ -174,14 +177,14 @@ namespace MIVAZAService
                                 {
                                     int nRunPerTime = Convert.ToInt32(strRunPerTime);
                                     RunOnceTime = RunOnceTime.AddSeconds(nRunPerTime);
-                                    _runPerTimeCache = RunOnceTime.ToString();
-                                    dr["RunOnceTime"] = _runPerTimeCache;
+                                    _runPerTimeCache[strCacheKey] = RunOnceTime.ToString();
+                                    dr["RunOnceTime"] = _runPerTimeCache[strCacheKey];
                                 }
                             }
                             else
                             {
                                 // If the time is not yet due, the cached time is kept.
-                                dr["RunOnceTime"] = _runPerTimeCache;
+                                dr["RunOnceTime"] = _runPerTimeCache[strCacheKey];
                             }
                         }
                     }
@@ -306,11 +309,11 @@ namespace MIVAZAService
                 {
                     DataRow drNew = dtXml.NewRow();
                     // Every AutoServer needs all eight child elements; a missing one makes
-                    // SelectSingleNode return null and the whole read fails. InnerXml keeps
-                    // escaped characters, so "&amp;" stays as written. An empty element means the
-                    // field is unset.
-                    drNew["RunProgram"] = xmlList[i].SelectSingleNode("RunProgram").InnerXml.Trim();
-                    drNew["RunParam"] = xmlList[i].SelectSingleNode("RunParam").InnerXml.Trim();
+                    // SelectSingleNode return null and the whole read fails. The program and its
+                    // parameters are read as text, so "&amp;" becomes "&". An empty element means
+                    // the field is unset.
+                    drNew["RunProgram"] = xmlList[i].SelectSingleNode("RunProgram").InnerText.Trim();
+                    drNew["RunParam"] = xmlList[i].SelectSingleNode("RunParam").InnerText.Trim();
                     drNew["RunIdle"] = xmlList[i].SelectSingleNode("RunIdle").InnerXml.Trim();
                     drNew["RunPerTime"] = xmlList[i].SelectSingleNode("RunPerTime").InnerXml.Trim();
                     drNew["RunOnceTime"] = xmlList[i].SelectSingleNode("RunOnceTime").InnerXml.Trim();
@@ -351,9 +354,11 @@ namespace MIVAZAService
             }
             catch (Exception error)
             {
-                WriteLog("##########################################################");
-                WriteLog(DateTime.Now.ToString() + ":" + "[RunDosApp] Exception:" + error.ToString());
-                WriteLog("##########################################################");
+                // Written through SchedulerThread.WriteLog, which drops what it cannot write, so a
+                // log that cannot be opened does not call this method again and again.
+                SchedulerThread.WriteLog("##########################################################");
+                SchedulerThread.WriteLog(DateTime.Now.ToString() + ":" + "[RunDosApp] Exception:" + error.ToString());
+                SchedulerThread.WriteLog("##########################################################");
             }
         }
     }

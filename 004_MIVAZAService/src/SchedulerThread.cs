@@ -217,19 +217,21 @@ namespace MIVAZAService
 			{
 				//获取Cpu负载信息
 				PerformanceCounter cpuCounter=new PerformanceCounter("Processor","% Processor Time","_Total");
-				// The first NextValue on a fresh counter has no earlier sample to compare with, so
-				// the value read here comes from a single sample.
+				// The first NextValue on a fresh counter has no earlier sample to compare with and
+				// reads 0, so the load is the second sample, a second later.
+				cpuCounter.NextValue();
+				System.Threading.Thread.Sleep(1000);
 				float           floatCpu=cpuCounter.NextValue();
 				cpuCounter.Dispose();
 
-				//cpu判定
-				if (floatCpu > 20) 
+				//cpu判定: idle while the load is at most 20%
+				if (floatCpu <= 20) 
 				{boolRes=true;}
 				else
 				{boolRes=false;}
 
-				//内存判定
-				if (memoryInfo.dwAvailPhys > 262144) 
+				//内存判定, only when the cpu is idle
+				if (boolRes && memoryInfo.dwAvailPhys > 262144) 
 				{boolRes=true;} 
 				else
 				{boolRes=false;}
