@@ -203,10 +203,16 @@ namespace Tests
                 module.Compare();
                 labels = new[] { "labelCtFileCount", "labelCtBuildTime", "labelCompareExFile", "labelCompareTime" }
                     .Select(name => Gui.Get<Label>(module, name).Text).ToArray();
+
+                // Without ScanSetting.xml scan.exe builds no table; without scan.exe nothing starts.
+                File.Delete(programs.PathOf("ScanSetting.xml"));
+                module.BuildComparisonTable();
+                File.Delete(programs.PathOf("scan.exe"));
+                module.Compare();
             });
 
             Assert.Equal("扫描", progress);
-            Assert.Equal(new[] { "扫描|生成对照表成功", "扫描|防篡改对比成功" }, gui.Messages);
+            Assert.Equal(new[] { "扫描|生成对照表成功", "扫描|防篡改对比成功", "扫描|生成对照表失败", "扫描|防篡改对比失败" }, gui.Messages);
             string[] last = File.ReadAllLines(programs.PathOf("LastCompare"));
             Assert.Equal(new[] { "1 个", Xml("ComparisonTable.xml").Attribute("buildtime").Value, "1", last[1] }, labels);
         }
@@ -247,6 +253,10 @@ namespace Tests
         [Fact]
         public void Backup_SettingsFeedBackupAndItsLastBackupIsShown()
         {
+            // Started from another folder that holds the schedule: the backup settings still go
+            // beside backup.exe.
+            programs.Write("elsewhere/SchedulerServer.xml", File.ReadAllText(programs.PathOf("SchedulerServer.xml")));
+            Environment.CurrentDirectory = programs.PathOf("elsewhere");
             string[] before = null, after = null;
             gui.Run(() =>
             {

@@ -115,9 +115,8 @@ namespace Tools
             }
             try
             {
-                // This relative name resolves against the current working directory, while Load
-                // reads from Global.appPath.
-                doc.Save("BackupSetting.xml");
+                // Saved where Load reads it and backup.exe finds it, beside the programs.
+                doc.Save(Path.Combine(Global.appPath, "BackupSetting.xml"));
                 isSuccess = true;
             }
             catch (Exception ex)

@@ -339,10 +339,10 @@ namespace Tools
             System.Drawing.Font font = this.Font;
             System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush( this.ForeColor );
             System.Drawing.SizeF sizeTest = g.MeasureString( this.Text, this.Font );
-            // Estimated row count with a 10% allowance, rounded to the nearest whole number.
-            // Example: text 500 px wide in a 200 px label gives 2.5 * 1.1 = 2.75, which becomes 3
-            // rows.
-            int rowNum = Convert.ToInt16( sizeTest.Width/this.Width*1.1 );
+            // Estimated row count with a 10% allowance, rounded to the nearest whole number, and
+            // at least one. Example: text 500 px wide in a 200 px label gives 2.5 * 1.1 = 2.75,
+            // which becomes 3 rows.
+            int rowNum = Math.Max( 1, (int)Convert.ToInt16( sizeTest.Width/this.Width*1.1 ) );
 
             // Each row takes the measured text height less 2 px plus the line gap. Example: 15 px
             // text, gap 5, 3 rows gives (15 - 2 + 5) * 3 = 54 px.
@@ -388,6 +388,8 @@ namespace Tools
                     // Row i is drawn at i full text heights plus i line gaps from the top.
                     e.Graphics.DrawString( tempText, font, brush, x, Convert.ToInt16( sizeTest.Height * i ) + i * LineDistance, sf );
 
+                    brush.Dispose();
+                    sf.Dispose();
                     return;
                 } else {
                     string tempText = text.Substring( 0, rowIndex );
@@ -396,6 +398,8 @@ namespace Tools
                     e.Graphics.DrawString( tempText, font, brush, x, Convert.ToInt16( sizeTest.Height * i ) + i * LineDistance, sf );
                 }
             }
+            brush.Dispose();
+            sf.Dispose();
         }
 
     }

@@ -101,8 +101,7 @@ namespace Tools
                 try
                 {
                     // A running service is stopped before InstallUtil is run with /u. ServiceStop
-                    // waits with no timeout, so uninstall does not continue until the service
-                    // reports Stopped.
+                    // waits up to 30 seconds for the service to report Stopped.
                     MainForm.ServiceStatus status = GetServiceStatus();
                     if (status == ServiceStatus.Running)
                     {
@@ -188,12 +187,12 @@ namespace Tools
                 ServiceController sc = new ServiceController();
                 sc.ServiceName = "MIVAZAService";
 
-                // The service is started only from Stopped. WaitForStatus has no timeout, so this
-                // blocks until the service reaches Running.
+                // The service is started only from Stopped. WaitForStatus gives up after 30
+                // seconds, so a service that fails to start does not hang the window.
                 if (sc.Status == ServiceControllerStatus.Stopped)
                 {
                     sc.Start();
-                    sc.WaitForStatus(ServiceControllerStatus.Running);
+                    sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                     sc.Dispose();
                     sc = null;
                 }
@@ -219,7 +218,7 @@ namespace Tools
                 if (sc.CanStop)
                 {
                     sc.Stop();
-                    sc.WaitForStatus(ServiceControllerStatus.Stopped);
+                    sc.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
                     sc.Dispose();
                     sc = null;
                 }
@@ -239,8 +238,11 @@ namespace Tools
             // the dialog, which ends ShowDialog and lets this method return.
             DoWorkInBackground(DoWork_ServiceInstall, DoWorkCompleted_ServiceInstall);
 
-            progressForm = new FrmProgress("服务", "正在安装服务", ProgressBarStyle.Marquee, false);
-            progressForm.ShowDialog(this);
+            // Disposed once closed: a dialog shown with ShowDialog is only hidden.
+            using (progressForm = new FrmProgress("服务", "正在安装服务", ProgressBarStyle.Marquee, false))
+            {
+                progressForm.ShowDialog(this);
+            }
             progressForm = null;
         }
 
@@ -251,8 +253,11 @@ namespace Tools
         {
             DoWorkInBackground(DoWork_ServiceUninstall, DoWorkCompleted_ServiceUninstall);
 
-            progressForm = new FrmProgress("服务", "正在卸载服务", ProgressBarStyle.Marquee, false);
-            progressForm.ShowDialog(this);
+            // Disposed once closed: a dialog shown with ShowDialog is only hidden.
+            using (progressForm = new FrmProgress("服务", "正在卸载服务", ProgressBarStyle.Marquee, false))
+            {
+                progressForm.ShowDialog(this);
+            }
             progressForm = null;
         }
         #endregion        

@@ -262,7 +262,11 @@ namespace Tools.Forms
                     }
                     e.Graphics.DrawImage(icon, e.Bounds.Location);
 
-                    e.Graphics.DrawString(itemText.Value, e.Font, new SolidBrush(e.ForeColor), numberRectangle, sf);
+                    using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                    {
+                        e.Graphics.DrawString(itemText.Value, e.Font, brush, numberRectangle, sf);
+                    }
+                    sf.Dispose();
                 }
             }
             catch (Exception ex)

@@ -285,17 +285,22 @@ namespace Tools.Modules
             // that field is null.
             DoWorkInBackground(new DoWorkEventHandler(DoWork_BuildComparisonTable), new RunWorkerCompletedEventHandler(DoWorkCompleted_BuildComparisonTable));
             progressForm = new FrmProgress("扫描", "正在生成对照表", ProgressBarStyle.Marquee);
-            if (progressForm.ShowDialog(this) == DialogResult.Cancel)
+            DialogResult dialogResult = progressForm.ShowDialog(this);
+            if (dialogResult == DialogResult.Cancel)
             {
                 bCancel = true;
                 // curProc is null once the worker has finished with the process, so only a process
-                // still held by the worker is killed.
-                if (curProc != null && !curProc.HasExited)
+                // still held by the worker is killed. A process that the worker has just closed
+                // throws on HasExited; the catch takes that.
+                if (curProc != null)
                 {
                     try
                     {
                         //终止生存对照表
-                        curProc.Kill();
+                        if (!curProc.HasExited)
+                        {
+                            curProc.Kill();
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -304,7 +309,7 @@ namespace Tools.Modules
                 }
 
                 //恢复备份
-                if (File.Exists("ComparisonTable.bak"))
+                if (File.Exists(Path.Combine(Global.appPath, "ComparisonTable.bak")))
                 {
                     // The .bak replaces whatever the cancelled run left in ComparisonTable.xml and
                     // is then deleted, so the previous table comes back and is not restored a
@@ -324,11 +329,11 @@ namespace Tools.Modules
             }
             // Cleared so a late completion handler finds no dialog to close.
             progressForm = null;
-            // The message depends only on the dialog result. Failures inside the worker are
-            // logged, not shown.
+            // The message depends only on the dialog result, which is Abort when scan.exe failed
+            // to start or to build the table.
             if (!bCancel)
             {
-                MessageBox.Show(this, "生成对照表成功", "扫描");
+                MessageBox.Show(this, dialogResult == DialogResult.OK ? "生成对照表成功" : "生成对照表失败", "扫描");
             }
             else
             {
@@ -343,29 +348,30 @@ namespace Tools.Modules
             DoWorkInBackground(new DoWorkEventHandler(DoWork_Compare), new RunWorkerCompletedEventHandler(DoWorkCompleted_Compare));
             progressForm = new FrmProgress("扫描", "正在进行防篡改对比", ProgressBarStyle.Marquee);
             
-            if (progressForm.ShowDialog(this) == DialogResult.Cancel)
+            DialogResult dialogResult = progressForm.ShowDialog(this);
+            if (dialogResult == DialogResult.Cancel)
             {
                 bCancel = true;
                 if (curProc != null)
                 {
-                    if (!curProc.HasExited)
+                    try
                     {
-                        try
+                        //终止
+                        if (!curProc.HasExited)
                         {
-                            //终止
                             curProc.Kill();
                         }
-                        catch (Exception ex)
-                        {
-                            LogManager.WriteLogT("扫描-防篡改对比-消灭进程失败", ex);
-                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogManager.WriteLogT("扫描-防篡改对比-消灭进程失败", ex);
                     }
                 }
             }
             progressForm = null;
             if (!bCancel)
             {
-                MessageBox.Show(this, "防篡改对比成功", "扫描");
+                MessageBox.Show(this, dialogResult == DialogResult.OK ? "防篡改对比成功" : "防篡改对比失败", "扫描");
             }
             else
             {
@@ -391,6 +397,8 @@ namespace Tools.Modules
                 curProc = compareProc;
                 compareProc.Start();
                 compareProc.WaitForExit();
+                // scan.exe exits with 1 when the compare failed.
+                e.Result = compareProc.ExitCode == 0;
                 compareProc.Close();
                 // Cleared right after Close, because a closed Process object no longer answers
                 // HasExited, which the cancel path checks.
@@ -426,9 +434,9 @@ namespace Tools.Modules
             if (progressForm != null)
             {
                 // Setting DialogResult on the modal dialog closes it, so ShowDialog in Compare
-                // returns OK and the success message follows. Only the user's own cancel yields
-                // Cancel.
-                progressForm.DialogResult = DialogResult.OK;
+                // returns OK and the success message follows, or Abort and the failure message
+                // when the worker failed. Only the user's own cancel yields Cancel.
+                progressForm.DialogResult = e.Error == null && true.Equals(e.Result) ? DialogResult.OK : DialogResult.Abort;
                 progressForm.Hide();
                 progressForm = null;
             }
@@ -458,6 +466,8 @@ namespace Tools.Modules
                 curProc = buildComparisonTableProc;
                 buildComparisonTableProc.Start();
                 buildComparisonTableProc.WaitForExit();
+                // scan.exe exits with 1 when the table was not built.
+                e.Result = buildComparisonTableProc.ExitCode == 0;
                 buildComparisonTableProc.Close();
                 
                 curProc = null;
@@ -489,9 +499,9 @@ namespace Tools.Modules
         {
             if (progressForm != null)
             {
-                // Closing the dialog with OK here is what makes BuildComparisonTable skip the kill
-                // and restore steps.
-                progressForm.DialogResult = DialogResult.OK;
+                // Closing the dialog with OK, or Abort when the worker failed, is what makes
+                // BuildComparisonTable skip the kill and restore steps.
+                progressForm.DialogResult = e.Error == null && true.Equals(e.Result) ? DialogResult.OK : DialogResult.Abort;
                 progressForm.Hide();
                 progressForm = null;
             }
@@ -949,9 +959,12 @@ namespace Tools.Modules
                 {
                     e.DrawBackground();
                     e.DrawFocusRectangle();
-                    StringFormat fmt = new StringFormat(StringFormatFlags.NoClip);
-                    Rectangle rtBase = new Rectangle(e.Bounds.X + 4, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
-                    e.Graphics.DrawString(listBoxFts.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), rtBase, fmt);
+                    using (StringFormat fmt = new StringFormat(StringFormatFlags.NoClip))
+                    using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                    {
+                        Rectangle rtBase = new Rectangle(e.Bounds.X + 4, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+                        e.Graphics.DrawString(listBoxFts.Items[e.Index].ToString(), e.Font, brush, rtBase, fmt);
+                    }
                 }
             }
             catch (Exception ex)

@@ -151,7 +151,7 @@ namespace Tools.Modules
             this.checkBoxWeek4.TabIndex = 7;
             this.checkBoxWeek4.Text = "星期四";
             this.checkBoxWeek4.UseVisualStyleBackColor = true;
-            this.checkBoxWeek4.MouseClick += new System.Windows.Forms.MouseEventHandler(this.checkBoxWeek_MouseClick);
+            this.checkBoxWeek4.Click += new System.EventHandler(this.checkBoxWeek_Click);
             // 
             // checkBoxWeek7
             // 
@@ -162,7 +162,7 @@ namespace Tools.Modules
             this.checkBoxWeek7.TabIndex = 6;
             this.checkBoxWeek7.Text = "星期日";
             this.checkBoxWeek7.UseVisualStyleBackColor = true;
-            this.checkBoxWeek7.MouseClick += new System.Windows.Forms.MouseEventHandler(this.checkBoxWeek_MouseClick);
+            this.checkBoxWeek7.Click += new System.EventHandler(this.checkBoxWeek_Click);
             // 
             // checkBoxWeek3
             // 
@@ -173,7 +173,7 @@ namespace Tools.Modules
             this.checkBoxWeek3.TabIndex = 5;
             this.checkBoxWeek3.Text = "星期三";
             this.checkBoxWeek3.UseVisualStyleBackColor = true;
-            this.checkBoxWeek3.MouseClick += new System.Windows.Forms.MouseEventHandler(this.checkBoxWeek_MouseClick);
+            this.checkBoxWeek3.Click += new System.EventHandler(this.checkBoxWeek_Click);
             // 
             // checkBoxWeek6
             // 
@@ -184,7 +184,7 @@ namespace Tools.Modules
             this.checkBoxWeek6.TabIndex = 4;
             this.checkBoxWeek6.Text = "星期六";
             this.checkBoxWeek6.UseVisualStyleBackColor = true;
-            this.checkBoxWeek6.MouseClick += new System.Windows.Forms.MouseEventHandler(this.checkBoxWeek_MouseClick);
+            this.checkBoxWeek6.Click += new System.EventHandler(this.checkBoxWeek_Click);
             // 
             // checkBoxWeek2
             // 
@@ -195,7 +195,7 @@ namespace Tools.Modules
             this.checkBoxWeek2.TabIndex = 3;
             this.checkBoxWeek2.Text = "星期二";
             this.checkBoxWeek2.UseVisualStyleBackColor = true;
-            this.checkBoxWeek2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.checkBoxWeek_MouseClick);
+            this.checkBoxWeek2.Click += new System.EventHandler(this.checkBoxWeek_Click);
             // 
             // checkBoxWeek5
             // 
@@ -206,7 +206,7 @@ namespace Tools.Modules
             this.checkBoxWeek5.TabIndex = 2;
             this.checkBoxWeek5.Text = "星期五";
             this.checkBoxWeek5.UseVisualStyleBackColor = true;
-            this.checkBoxWeek5.MouseClick += new System.Windows.Forms.MouseEventHandler(this.checkBoxWeek_MouseClick);
+            this.checkBoxWeek5.Click += new System.EventHandler(this.checkBoxWeek_Click);
             // 
             // checkBoxWeek1
             // 
@@ -217,7 +217,7 @@ namespace Tools.Modules
             this.checkBoxWeek1.TabIndex = 1;
             this.checkBoxWeek1.Text = "星期一";
             this.checkBoxWeek1.UseVisualStyleBackColor = true;
-            this.checkBoxWeek1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.checkBoxWeek_MouseClick);
+            this.checkBoxWeek1.Click += new System.EventHandler(this.checkBoxWeek_Click);
             // 
             // groupBoxOfMonth
             // 
@@ -662,9 +662,10 @@ namespace Tools.Modules
         #endregion
 
         /// <summary>
-        /// MouseClick fires after Checked has toggled, so the save includes this click.
+        /// Click fires after Checked has toggled, by the mouse or the space key, so the save
+        /// includes this click.
         /// </summary>
-        private void checkBoxWeek_MouseClick(object sender, MouseEventArgs e)
+        private void checkBoxWeek_Click(object sender, EventArgs e)
         {
             SaveData();
         }
