@@ -161,13 +161,6 @@ namespace Scan
                                 }
                                 continue;
                             }
-                        // A ';' no longer reaches here: the patterns it separates are translated
-                        // one by one above.
-                        case ';':
-                            {
-                                regexBuilder.Append("|");
-                                continue;
-                            }
                         default:
                             {
                                 // Other characters are escaped, so '+', '(' or '[' match themselves.
