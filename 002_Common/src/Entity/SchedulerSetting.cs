@@ -46,10 +46,6 @@ namespace Common.Entity
             // Returns null when no entry matches, and callers must check for that.
             AutoServer result = null;
 
-            // This table is built and never used by the loop below; the match is found by a plain
-            // scan.
-            Hashtable pathsHash = GetAutoServersHash();
-
             for (int i = 0; i < autoServers.Count; i++)
             {
                 //取到每一个路径
