@@ -59,9 +59,9 @@ namespace Scan
         /// Deleted, names present only now are Added, and NoChange entries are left out of the
         /// result. Returns null if either list is null.
         /// </summary>
-        public static CompareResult Compare(List<ComparisonFileInfo> orginList, List<ComparisonFileInfo> curList)
+        public static CompareResult Compare(List<ComparisonFileInfo> originList, List<ComparisonFileInfo> curList)
         {
-            if (orginList == null || curList == null)
+            if (originList == null || curList == null)
             {
                 return null;
             }
@@ -80,15 +80,15 @@ namespace Scan
 
             //对照的时候，以原始文件为对照目标进行对比
             //如果当前文件里有原始文件的记录不存在，那么认为文件被删除了
-            EnumCompareStatus codeStatus;
-            for (int i = 0; i < orginList.Count; i++)
+            EnumCompareStatus compareStatus;
+            for (int i = 0; i < originList.Count; i++)
             {
                 CompareFileInfo resultFileInfo;
-                codeStatus = EnumCompareStatus.Unknown;
-                ComparisonFileInfo originFile = orginList[i];
-                if (curHash.ContainsKey(orginList[i].Name))
+                compareStatus = EnumCompareStatus.Unknown;
+                ComparisonFileInfo originFile = originList[i];
+                if (curHash.ContainsKey(originList[i].Name))
                 {
-                    ComparisonFileInfo curFile = (ComparisonFileInfo)curHash[orginList[i].Name];
+                    ComparisonFileInfo curFile = (ComparisonFileInfo)curHash[originList[i].Name];
                     // Both sides must have scanned successfully before MD5 values are compared; an
                     // empty MD5 on a denied file never counts as a match.
                     if (originFile.ScanStatus == EnumScanStatus.OK && curFile.ScanStatus == EnumScanStatus.OK)
@@ -97,36 +97,36 @@ namespace Scan
                         if (originFile.MD5 == curFile.MD5)
                         {
                             //MD5相同-文件正常
-                            codeStatus = EnumCompareStatus.NoChange;
+                            compareStatus = EnumCompareStatus.NoChange;
                         }
                         else
                         {
                             //MD5变动
-                            codeStatus = EnumCompareStatus.Modified;
+                            compareStatus = EnumCompareStatus.Modified;
                         }
                     }
                     else if (originFile.ScanStatus == EnumScanStatus.Denied || curFile.ScanStatus == EnumScanStatus.Denied)
                     {
-                        codeStatus = EnumCompareStatus.Denied;
+                        compareStatus = EnumCompareStatus.Denied;
                     }
                     else if (originFile.ScanStatus == EnumScanStatus.Unknown || curFile.ScanStatus == EnumScanStatus.Unknown)
                     {
-                        codeStatus = EnumCompareStatus.Unknown;
+                        compareStatus = EnumCompareStatus.Unknown;
                     }
                     // Matched names are removed so that only files new since the baseline remain
                     // for the loop below.
-                    curHash.Remove(orginList[i].Name);
+                    curHash.Remove(originList[i].Name);
                 }
                 else
                 {
                     //当前列表中没有找到原始列表文件记录-则认为文件已删除
-                    codeStatus = EnumCompareStatus.Deleted;
+                    compareStatus = EnumCompareStatus.Deleted;
                 }
-                if (codeStatus != EnumCompareStatus.NoChange)
+                if (compareStatus != EnumCompareStatus.NoChange)
                 {
                     resultFileInfo = new CompareFileInfo();
                     resultFileInfo.Name = originFile.Name;
-                    resultFileInfo.CompareStatus = codeStatus;
+                    resultFileInfo.CompareStatus = compareStatus;
                     thisResult.Files.Add(resultFileInfo);
                 }
             }

@@ -80,7 +80,7 @@ namespace Scan
         {
             if (setting != null)
             {
-                string path = Path.Combine(Global.AppPath, "ComparisonTable.xml");
+                string path = Path.Combine(Global.AppPath, References.BuildFileName_ComparisonTable);
                 // With no baseline yet, the first run builds one instead of comparing.
                 if (File.Exists(path))
                 {
@@ -151,8 +151,8 @@ namespace Scan
         /// </summary>
         private static void ComparisonTable(ScanSetting filter)
         {
-            string path = Path.Combine(Global.AppPath, "ComparisonTable.xml");
-            string bakPath = Path.Combine(Global.AppPath, "ComparisonTable.bak");
+            string path = Path.Combine(Global.AppPath, References.BuildFileName_ComparisonTable);
+            string bakPath = Path.Combine(Global.AppPath, References.BuildFileName_ComparisonTable_Backup);
             if (File.Exists(path))
             {
                 File.Copy(path, bakPath, true);
@@ -160,7 +160,7 @@ namespace Scan
             List<ComparisonFileInfo> compareList = ScanManager.Scan(filter);
             // If the scan returns null, or the save fails, BuildComparisonTable writes nothing and
             // the failure is reported instead.
-            if (!ScanManager.BuildComparisonTable(compareList, Path.Combine(Global.AppPath, "ComparisonTable.xml")))
+            if (!ScanManager.BuildComparisonTable(compareList, Path.Combine(Global.AppPath, References.BuildFileName_ComparisonTable)))
             {
                 LogManager.WriteLog("创建对照表失败！");
                 Console.WriteLine("Build the file of scan (comparison table) Failed!");

@@ -68,7 +68,7 @@ namespace Scan
                     xmlDoc.Save(fileName);
                     // The backup made before the rebuild is removed only after the new table
                     // saved, so it stays if saving failed.
-                    string bakPath = Path.Combine(Global.AppPath, "ComparisonTable.bak");
+                    string bakPath = Path.Combine(Global.AppPath, References.BuildFileName_ComparisonTable_Backup);
                     if (File.Exists(bakPath))
                     {
                         File.Delete(bakPath);
@@ -255,9 +255,9 @@ namespace Scan
         public static List<ComparisonFileInfo> Scan(ScanSetting setting)
         {
             List<ComparisonFileInfo> compareList = new List<ComparisonFileInfo>();
-            // hashFch is shared across all paths, so a file reached from two configured paths, or
+            // hashFile is shared across all paths, so a file reached from two configured paths, or
             // matched by two types, is listed once.
-            Hashtable hashFch = new Hashtable();
+            Hashtable hashFile = new Hashtable();
             try
             {
                 for (int i = 0; i < setting.Paths.Count; i++)
@@ -276,8 +276,7 @@ namespace Scan
                     Hashtable hashFileType = new Hashtable();
                     //将文件类型加入list
                     //加入全局文件类型
-                    int cFileType;
-                    for (cFileType = 0; cFileType < setting.GlobalFileTypes.Count; cFileType++)
+                    for (int cFileType = 0; cFileType < setting.GlobalFileTypes.Count; cFileType++)
                     {
                         ScanFileType curFileType = setting.GlobalFileTypes[cFileType];                        
                         // Global and per-path types and excludes are deduplicated by value, with
@@ -289,8 +288,7 @@ namespace Scan
                         }
                     }
                     //加入当前路径的特殊文件类型与全局文件类型进行对比
-                    int cCurFileType;
-                    for (cCurFileType = 0; cCurFileType < path.FileTypes.Count; cCurFileType++)
+                    for (int cCurFileType = 0; cCurFileType < path.FileTypes.Count; cCurFileType++)
                     {
                         ScanFileType curFileType = path.FileTypes[cCurFileType];                        
                         if (!hashFileType.ContainsKey(curFileType.Value))
@@ -347,10 +345,10 @@ namespace Scan
                             for (int k = 0; k < scanFiles.Count; k++)
                             {
                                 string fileKey = scanFiles[k].FullName.ToLower();
-                                if (!hashFch.ContainsKey(fileKey))
+                                if (!hashFile.ContainsKey(fileKey))
                                 {
                                     fileInfoList.Add(scanFiles[k]);
-                                    hashFch.Add(fileKey, scanFiles[k]);
+                                    hashFile.Add(fileKey, scanFiles[k]);
                                 }
                             }
                         }
@@ -378,7 +376,6 @@ namespace Scan
                             }
                         }
                     }
-                    cacheFileInfoList = null;
                     cacheFileInfoList = new List<FileInfo>(fileInfoList);
                     //遍历排除文件名模式：精确排除
                     for (int j = 0; j < cacheFileInfoList.Count; j++)
@@ -392,10 +389,10 @@ namespace Scan
                                 // name in any folder.
                                 string fileName = Path.GetFileName(excludes[k].Value);
                                 Regex regex = new Regex(FilePatternToRegex(fileName), RegexOptions.IgnoreCase);
-                                string directory2 = Path.GetDirectoryName(excludes[k].Value);
-                                if (!string.IsNullOrEmpty(directory2))
+                                string excludeDirectory = Path.GetDirectoryName(excludes[k].Value);
+                                if (!string.IsNullOrEmpty(excludeDirectory))
                                 {
-                                    string excludePath = Path.Combine(path.Value, directory2).ToLower();
+                                    string excludePath = Path.Combine(path.Value, excludeDirectory).ToLower();
                                     string fileinfoPath = cacheFileInfoList[j].DirectoryName.ToLower();
                                     if (excludePath == fileinfoPath && regex.Match(cacheFileInfoList[j].Name).Success)
                                     {

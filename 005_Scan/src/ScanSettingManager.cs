@@ -19,7 +19,7 @@ namespace Scan
 
             try
             {
-                string settingFile = Path.Combine(Global.AppPath, "ScanSetting.xml");
+                string settingFile = Path.Combine(Global.AppPath, References.SettingFileName_Scan);
 
                 if (File.Exists(settingFile))
                 {
