@@ -27,7 +27,7 @@ namespace Backup
         public static bool CompressDirectory(BackupSetting setting, string password, string zipFile, out string[] failedFiles)
         {
             bool result = false;
-            List<string> list = new List<string>();
+            List<string> failedList = new List<string>();
             ZipOutputStream zipOut = null;
             try
             {
@@ -131,7 +131,7 @@ namespace Backup
                             {
                                 // Any failure to open, read or add a file records its path and
                                 // moves on to the next file.
-                                list.Add(s);
+                                failedList.Add(s);
                             }
                             finally
                             {
@@ -159,12 +159,12 @@ namespace Backup
                             sb.AppendLine(setting.Paths[i].Value);
                         }
                     }
-                    if (list.Count > 0)
+                    if (failedList.Count > 0)
                     {
                         sb.AppendLine(string.Format("\r\n压缩失败的文件清单："));
-                        for (int i = 0; i < list.Count; i++)
+                        for (int i = 0; i < failedList.Count; i++)
                         {
-                            sb.AppendLine(list[i].ToString());
+                            sb.AppendLine(failedList[i]);
                         }
                     }
                     // The note is encoded with the system's default code page, so it reads
@@ -205,7 +205,7 @@ namespace Backup
                 }
                 // Set in finally so the out parameter is assigned on every path, including
                 // exceptions.
-                failedFiles = list.ToArray();
+                failedFiles = failedList.ToArray();
             }
             return result;
         }

@@ -86,17 +86,17 @@ namespace Backup
                 {
                     // LastBackup is overwritten each run: time, archive path, success flag, failed
                     // count, then one failed path per line. A reader must keep this order.
-                    StreamWriter sw1 = File.CreateText(Path.Combine(Global.appPath, "LastBackup"));
-                    sw1.WriteLine(DateTime.Now.ToString());
-                    sw1.WriteLine(zipFile);
-                    sw1.WriteLine(success);
-                    sw1.WriteLine(failedFiles.Length);
+                    StreamWriter sw = File.CreateText(Path.Combine(Global.appPath, "LastBackup"));
+                    sw.WriteLine(DateTime.Now.ToString());
+                    sw.WriteLine(zipFile);
+                    sw.WriteLine(success);
+                    sw.WriteLine(failedFiles.Length);
                     for (int i = 0; i < failedFiles.Length; i++)
                     {
-                        sw1.WriteLine(failedFiles[i]);
+                        sw.WriteLine(failedFiles[i]);
                     }
-                    sw1.Flush();
-                    sw1.Close();
+                    sw.Flush();
+                    sw.Close();
                 }
                 catch (Exception ex)
                 {
@@ -116,17 +116,17 @@ namespace Backup
             BackupSetting setting = new BackupSetting();
             try
             {
-                string xmlFile = Path.Combine(Global.appPath, "BackupSetting.xml");
+                string xmlFile = Path.Combine(Global.appPath, References.SettingFileName_Backup);
                 if (File.Exists(xmlFile))
                 {
                     XmlDocument doc = new XmlDocument();
                     doc.Load(xmlFile);
 
-                    XmlNode node1 = doc.SelectSingleNode("BackupSetting");
+                    XmlNode rootNode = doc.SelectSingleNode("BackupSetting");
 
                     // A root without a savepath attribute fails the whole read; an empty value is
                     // allowed and falls back to the app's backup folder.
-                    setting.SavePath = node1.Attributes["savepath"].Value;
+                    setting.SavePath = rootNode.Attributes["savepath"].Value;
 
                     XmlNodeList pnodes = doc.SelectNodes("BackupSetting/Paths/Path");
                     for (int i = 0; i < pnodes.Count; i++)
@@ -141,10 +141,10 @@ namespace Backup
                         setting.Paths.Add(bp);
                     }
 
-                    XmlNodeList gpnodes = doc.SelectNodes("BackupSetting/GlobalFileTypes/FileType");
-                    for (int i = 0; i < gpnodes.Count; i++)
+                    XmlNodeList gftnodes = doc.SelectNodes("BackupSetting/GlobalFileTypes/FileType");
+                    for (int i = 0; i < gftnodes.Count; i++)
                     {
-                        setting.GlobalFileTypes.Add(new BackupFileType(gpnodes[i].Attributes["value"].Value));
+                        setting.GlobalFileTypes.Add(new BackupFileType(gftnodes[i].Attributes["value"].Value));
                     }
                 }
                 else
