@@ -12,7 +12,7 @@ namespace MIVAZAService
     public class ProjectInstaller : Installer
     {
         private System.ComponentModel.IContainer components;
-        private ServiceProcessInstaller schedulerServerProcessnstaller;
+        private ServiceProcessInstaller schedulerServerProcessInstaller;
         private ServiceInstaller schedulerServerInstaller;
 
         public ProjectInstaller()
@@ -31,17 +31,17 @@ namespace MIVAZAService
 
         private void InitializeComponent()
         {
-            this.schedulerServerProcessnstaller = new ServiceProcessInstaller();
+            this.schedulerServerProcessInstaller = new ServiceProcessInstaller();
             this.schedulerServerInstaller = new ServiceInstaller();
-            this.schedulerServerProcessnstaller.Account = ServiceAccount.LocalSystem;
-            this.schedulerServerProcessnstaller.Password = null;
-            this.schedulerServerProcessnstaller.Username = null;
+            this.schedulerServerProcessInstaller.Account = ServiceAccount.LocalSystem;
+            this.schedulerServerProcessInstaller.Password = null;
+            this.schedulerServerProcessInstaller.Username = null;
             this.schedulerServerInstaller.Description = "用于IISUTM的服务程序";
             this.schedulerServerInstaller.DisplayName = "MIVAZAService";
             this.schedulerServerInstaller.ServiceName = "MIVAZAService";
             this.schedulerServerInstaller.StartType = ServiceStartMode.Automatic;
             this.Installers.AddRange(new Installer[] {
-                this.schedulerServerProcessnstaller,
+                this.schedulerServerProcessInstaller,
                 this.schedulerServerInstaller});
         }
     }

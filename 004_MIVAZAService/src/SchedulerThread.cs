@@ -36,7 +36,7 @@ namespace MIVAZAService
 			strProgram = strRunProgram;
 			strParam = strRunParam;
 			strIdle = strRunIdle;
-			strWeek=strEveryWeek;;
+			strWeek=strEveryWeek;
 			strMonth=strEveryMonth;
 		}
 		public void OnRunOnceTime()
@@ -95,15 +95,13 @@ namespace MIVAZAService
 			
 			DateTime nowTime=DateTime.Now;//当前时间
 			//>>计算每天任务时间
-			string iniFilePath=strDateTime;
 			// Expects "HH:mm"; a value without a colon makes index 1 throw below.
-			strTimeArray = iniFilePath.Split(':');
+			strTimeArray = strDateTime.Split(':');
 			
 			//>>计算每周任务时间
 			if (strWeek != "")
 			{
-				string strWeeks=strWeek;
-				strWeekArray=strWeeks.Split(',');
+				strWeekArray=strWeek.Split(',');
 				for (int i=0;i<strWeekArray.Length;i++)
 				{
 					if (nowTime.DayOfWeek == getDayOfWeek(strWeekArray[i])) 
@@ -118,8 +116,7 @@ namespace MIVAZAService
 			//>>计算每月任务时间
 			if (strMonth != "")
 			{
-				string strMonths=strMonth;
-				strMonthArray=strMonths.Split(',');
+				strMonthArray=strMonth.Split(',');
 				for (int i=0;i<strMonthArray.Length;i++)
 				{
 					// Throws FormatException on non-numeric entries, and an empty entry from a
@@ -261,7 +258,7 @@ namespace MIVAZAService
 			p.StandardInput.AutoFlush = true;
 			for (int i=0;i<cmd.Length;i++)
 			{
-				p.StandardInput.WriteLine(cmd[i].ToString());
+				p.StandardInput.WriteLine(cmd[i]);
 			}
 			// Ends the shell once the queued commands finish; without it ReadToEnd would never
 			// return.
@@ -285,7 +282,7 @@ namespace MIVAZAService
 				p.StartInfo.CreateNoWindow = true;
 				p.Start();
 				p.StandardInput.AutoFlush = true;
-				p.StandardInput.WriteLine(cmd.ToString());							
+				p.StandardInput.WriteLine(cmd);							
 				p.StandardInput.WriteLine("exit");
 				p.StandardOutput.ReadToEnd();
 				p.WaitForExit();
@@ -307,7 +304,7 @@ namespace MIVAZAService
 				if (! Path.IsPathRooted(filename))
 				{
 					string dir=System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-					filename=System.IO.Path.Combine(dir,filename);;
+					filename=System.IO.Path.Combine(dir,filename);
 				}
 
 				WriteLog(System.DateTime.Now.ToString()+"CMD PATH:"+filename);
@@ -318,7 +315,7 @@ namespace MIVAZAService
 				p.StartInfo.Arguments=param;
 				p.StartInfo.UseShellExecute = false; 
 
-				p.StartInfo.CreateNoWindow = true;;
+				p.StartInfo.CreateNoWindow = true;
 				p.Start();
 				// Waits until the launched program exits, so the scheduler thread stays busy for
 				// the program's whole run.
