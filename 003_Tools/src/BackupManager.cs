@@ -21,7 +21,7 @@ namespace Tools
             try
             {
                 #region 读取配置
-                string filepath = Path.Combine(Global.appPath, "BackupSetting.xml");
+                string filepath = Path.Combine(Global.appPath, Common.References.SettingFileName_Backup);
                 if (File.Exists(filepath))
                 {
                     XmlDocument doc = new XmlDocument();
@@ -48,10 +48,10 @@ namespace Tools
                         setting.Paths.Add(path);
                     }
 
-                    XmlNodeList xnl2 = doc.SelectNodes("BackupSetting/GlobalFileTypes/FileType");
-                    for (int i = 0; i < xnl2.Count; i++)
+                    XmlNodeList globalXnl = doc.SelectNodes("BackupSetting/GlobalFileTypes/FileType");
+                    for (int i = 0; i < globalXnl.Count; i++)
                     {
-                        setting.GlobalFileTypes.Add(new BackupFileType(xnl2[i].Attributes["value"].Value));
+                        setting.GlobalFileTypes.Add(new BackupFileType(globalXnl[i].Attributes["value"].Value));
                     }
                 }
                 else
@@ -105,18 +105,18 @@ namespace Tools
                 }
             }
 
-            XmlElement fhypes = doc.CreateElement("GlobalFileTypes");
-            root.AppendChild(fhypes);
+            XmlElement globaltypes = doc.CreateElement("GlobalFileTypes");
+            root.AppendChild(globaltypes);
             for (int i = 0; i < setting.GlobalFileTypes.Count; i++)
             {
                 XmlElement type = doc.CreateElement("FileType");
                 type.SetAttribute("value", setting.GlobalFileTypes[i].Value);
-                fhypes.AppendChild(type);
+                globaltypes.AppendChild(type);
             }
             try
             {
                 // Saved where Load reads it and backup.exe finds it, beside the programs.
-                doc.Save(Path.Combine(Global.appPath, "BackupSetting.xml"));
+                doc.Save(Path.Combine(Global.appPath, Common.References.SettingFileName_Backup));
                 isSuccess = true;
             }
             catch (Exception ex)

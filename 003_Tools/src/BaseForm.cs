@@ -12,14 +12,14 @@ namespace Tools
         /// Runs nothing when either delegate is null, so completedMethod is never skipped once work
         /// starts.
         /// </summary>
-        protected void DoWorkInBackground(DoWorkEventHandler doworkthod, RunWorkerCompletedEventHandler completedMethod)
+        protected void DoWorkInBackground(DoWorkEventHandler doWorkMethod, RunWorkerCompletedEventHandler completedMethod)
         {
 
-            if (doworkthod != null && completedMethod != null)
+            if (doWorkMethod != null && completedMethod != null)
             {
                 BackgroundWorker worker = new BackgroundWorker();
-                worker.DoWork += new DoWorkEventHandler(doworkthod.Invoke);
-                worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(completedMethod.Invoke);
+                worker.DoWork += new DoWorkEventHandler(doWorkMethod);
+                worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(completedMethod);
                 worker.RunWorkerAsync();
             }
         }

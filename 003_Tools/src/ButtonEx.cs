@@ -17,7 +17,7 @@ namespace Tools
             get { return hoverImage; }
             set { hoverImage = value; }
         }
-        // Methods
+
         public ButtonEx()
         {
             // UserPaint makes OnPaint draw the whole button; double buffering and painting only in
@@ -139,7 +139,6 @@ namespace Tools
             base.OnMouseLeave(e);
         }
 
-        // Nested Types
         private enum MouseActionType
         {
             None,

@@ -79,10 +79,10 @@ namespace Tools
             {
                 // The file name is relative, so it resolves against the process's current
                 // directory rather than appPath.
-                if (File.Exists("ScanSetting.xml"))
+                if (File.Exists(Common.References.SettingFileName_Scan))
                 {
                     XmlDocument doc = new XmlDocument();
-                    doc.Load("ScanSetting.xml");
+                    doc.Load(Common.References.SettingFileName_Scan);
 
                     XmlNodeList pathNodeList = doc.SelectNodes("ScanSetting/Paths/Path");
                     for (int i = 0; i < pathNodeList.Count; i++)
@@ -112,18 +112,18 @@ namespace Tools
                     }
 
                     //添加全局文件类型
-                    XmlNodeList fileTypeNodeList1 = doc.SelectNodes("ScanSetting/GlobalFileTypes/FileType");
-                    for (int i = 0; i < fileTypeNodeList1.Count; i++)
+                    XmlNodeList globalFileTypeNodeList = doc.SelectNodes("ScanSetting/GlobalFileTypes/FileType");
+                    for (int i = 0; i < globalFileTypeNodeList.Count; i++)
                     {
-                        setting.GlobalFileTypes.Add(new ScanFileType(fileTypeNodeList1[i].Attributes["value"].Value));
+                        setting.GlobalFileTypes.Add(new ScanFileType(globalFileTypeNodeList[i].Attributes["value"].Value));
                     }
 
                     //添加全局排除
-                    XmlNodeList excludeNodeList1 = doc.SelectNodes("ScanSetting/GlobalExcludes/Exclude");
-                    for (int i = 0; i < excludeNodeList1.Count; i++)
+                    XmlNodeList globalExcludeNodeList = doc.SelectNodes("ScanSetting/GlobalExcludes/Exclude");
+                    for (int i = 0; i < globalExcludeNodeList.Count; i++)
                     {
-                        string v = excludeNodeList1[i].Attributes["value"].Value;
-                        ExcludeType t = (ExcludeType)Convert.ToInt16(excludeNodeList1[i].Attributes["type"].Value);
+                        string v = globalExcludeNodeList[i].Attributes["value"].Value;
+                        ExcludeType t = (ExcludeType)Convert.ToInt16(globalExcludeNodeList[i].Attributes["type"].Value);
                         setting.GlobalExcludes.Add(new ScanExclude(v, t));
                     }
 
@@ -220,7 +220,7 @@ namespace Tools
             try
             {
                 //保存
-                doc.Save("ScanSetting.xml");
+                doc.Save(Common.References.SettingFileName_Scan);
                 return true;
             }
             catch (Exception ex)

@@ -441,16 +441,16 @@ namespace Tools
 
 		private void btnServiceInstall_Click(object sender, EventArgs e)
 		{
-			MainForm.ServiceStatus enumSS = GetServiceStatus();
+			MainForm.ServiceStatus status = GetServiceStatus();
 			try
 			{
 				// Only Uninstall leads to install, and only Running or Stopped leads to uninstall.
 				// In every case the status display is refreshed.
-				if (enumSS == ServiceStatus.Uninstall)
+				if (status == ServiceStatus.Uninstall)
 				{
 					ServiceInstall();
 				}
-				else if (enumSS == MainForm.ServiceStatus.Running || enumSS == MainForm.ServiceStatus.Stopped)
+				else if (status == MainForm.ServiceStatus.Running || status == MainForm.ServiceStatus.Stopped)
 				{
 					ServiceUninstall();
 				}
@@ -464,16 +464,16 @@ namespace Tools
 
 		private void btnServiceStartStop_Click(object sender, EventArgs e)
 		{
-			MainForm.ServiceStatus enumSS = GetServiceStatus();
+			MainForm.ServiceStatus status = GetServiceStatus();
 			try
 			{
 				// Start and stop are chosen from the live service state, not from the last
 				// displayed label.
-				if (enumSS == ServiceStatus.Stopped)
+				if (status == ServiceStatus.Stopped)
 				{
 					ServiceStart();
 				}
-				else if (enumSS == ServiceStatus.Running)
+				else if (status == ServiceStatus.Running)
 				{
 					ServiceStop();
 				}

@@ -62,7 +62,7 @@ namespace Tools
 
                 // The main form is not opened at all without the schedule file, matching
                 // SchedulerManager.Read returning null in that case.
-                if (!System.IO.File.Exists("SchedulerServer.xml"))
+                if (!System.IO.File.Exists(References.SettingFileName_Scheduler))
                 {
                     throw new Exception("计划任务配置文件不存在");
                 }

@@ -21,10 +21,10 @@ namespace Tools
             SchedulerSetting result = new SchedulerSetting();
             try
             {
-                if (File.Exists("SchedulerServer.xml"))
+                if (File.Exists(References.SettingFileName_Scheduler))
                 {
                     XmlDocument xmlDoc = new XmlDocument();
-                    xmlDoc.Load("SchedulerServer.xml");
+                    xmlDoc.Load(References.SettingFileName_Scheduler);
                     // Only AutoServer elements directly under the SchedulerServer root are read;
                     // entries elsewhere in the file are ignored.
                     var nodeList = xmlDoc.SelectNodes("SchedulerServer/AutoServer");
@@ -81,47 +81,47 @@ namespace Tools
             // load back.
             for (int i = 0; i < setting.AutoServers.Count; i++)
             {
-                XmlElement MonitorElement = xmlDoc.CreateElement("AutoServer");
-                root.AppendChild(MonitorElement);
+                XmlElement autoServerElement = xmlDoc.CreateElement("AutoServer");
+                root.AppendChild(autoServerElement);
 
                 XmlElement RunProgram = xmlDoc.CreateElement("RunProgram");
                 RunProgram.InnerText = setting.AutoServers[i].RunProgram;
-                MonitorElement.AppendChild(RunProgram);
+                autoServerElement.AppendChild(RunProgram);
 
                 XmlElement RunParam = xmlDoc.CreateElement("RunParam");
                 RunParam.InnerText = setting.AutoServers[i].RunParam;
-                MonitorElement.AppendChild(RunParam);
+                autoServerElement.AppendChild(RunParam);
 
                 XmlElement RunIdle = xmlDoc.CreateElement("RunIdle");
                 RunIdle.InnerText = setting.AutoServers[i].RunIdle;
-                MonitorElement.AppendChild(RunIdle);
+                autoServerElement.AppendChild(RunIdle);
 
                 XmlElement RunPerTime = xmlDoc.CreateElement("RunPerTime");
                 RunPerTime.InnerText = setting.AutoServers[i].RunPerTime;
-                MonitorElement.AppendChild(RunPerTime);
+                autoServerElement.AppendChild(RunPerTime);
 
                 XmlElement RunOnceTime = xmlDoc.CreateElement("RunOnceTime");
                 RunOnceTime.InnerText = setting.AutoServers[i].RunOnceTime;
-                MonitorElement.AppendChild(RunOnceTime);
+                autoServerElement.AppendChild(RunOnceTime);
 
                 XmlElement RunDateTime = xmlDoc.CreateElement("RunDateTime");
                 RunDateTime.InnerText = setting.AutoServers[i].RunDateTime;
-                MonitorElement.AppendChild(RunDateTime);
+                autoServerElement.AppendChild(RunDateTime);
 
                 XmlElement EveryWeek = xmlDoc.CreateElement("EveryWeek");
                 EveryWeek.InnerText = setting.AutoServers[i].EveryWeek;
-                MonitorElement.AppendChild(EveryWeek);
+                autoServerElement.AppendChild(EveryWeek);
 
                 XmlElement EveryMonth = xmlDoc.CreateElement("EveryMonth");
                 EveryMonth.InnerText = setting.AutoServers[i].EveryMonth;
-                MonitorElement.AppendChild(EveryMonth);
+                autoServerElement.AppendChild(EveryMonth);
             }
 
             try
             {
                 // Building the document happens outside the try, so a null setting or entry throws
                 // to the caller instead of returning false.
-                xmlDoc.Save("SchedulerServer.xml");
+                xmlDoc.Save(References.SettingFileName_Scheduler);
                 return true;
             }
             catch (Exception ex)

@@ -62,13 +62,13 @@ namespace Tools.Forms
             rbDirectory.Name = "rbDirectory";
             rbDirectory.Text = "目录";
 
-            ToolStripControlHost startAdminRun   = new ToolStripControlHost(rbFile);
-            ToolStripControlHost startBrowser    = new ToolStripControlHost(rbDirectory);
+            ToolStripControlHost rbFileHost = new ToolStripControlHost(rbFile);
+            ToolStripControlHost rbDirectoryHost = new ToolStripControlHost(rbDirectory);
  
             // Each insert goes to index 1, so the second one pushes the first right. The strip
             // ends up as input box, 目录, 文件, add button.
-            toolStrip5.Items.Insert(1, startAdminRun);
-            toolStrip5.Items.Insert(1, startBrowser);
+            toolStrip5.Items.Insert(1, rbFileHost);
+            toolStrip5.Items.Insert(1, rbDirectoryHost);
     
 
 
@@ -246,17 +246,17 @@ namespace Tools.Forms
                     StringFormat sf = new StringFormat(StringFormatFlags.NoClip);
                     // Text starts 18 px right of the item so it clears the icon drawn at the
                     // item's top-left.
-                    Rectangle numberRectangle = new Rectangle(e.Bounds.X + 18, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+                    Rectangle textRectangle = new Rectangle(e.Bounds.X + 18, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
 
-                    ScanExclude itemText = (ScanExclude)listBoxExcludes.Items[e.Index];
+                    ScanExclude exclude = (ScanExclude)listBoxExcludes.Items[e.Index];
 
                     // icon
                     Image icon = Global.GetImage("Error.png");
-                    if (itemText.Type == ExcludeType.File)
+                    if (exclude.Type == ExcludeType.File)
                     {
                         icon = Global.GetImage("File.png");
                     }
-                    else if (itemText.Type == ExcludeType.Directory)
+                    else if (exclude.Type == ExcludeType.Directory)
                     {
                         icon = Global.GetImage("Folder.png");
                     }
@@ -264,7 +264,7 @@ namespace Tools.Forms
 
                     using (SolidBrush brush = new SolidBrush(e.ForeColor))
                     {
-                        e.Graphics.DrawString(itemText.Value, e.Font, brush, numberRectangle, sf);
+                        e.Graphics.DrawString(exclude.Value, e.Font, brush, textRectangle, sf);
                     }
                     sf.Dispose();
                 }

@@ -14,10 +14,10 @@ namespace Tools.Modules
         /// Each call starts a new worker; completedMethod runs on the UI thread when started from
         /// it.
         /// </summary>
-        protected void DoWorkInBackground(DoWorkEventHandler doworkthod, RunWorkerCompletedEventHandler completedMethod)
+        protected void DoWorkInBackground(DoWorkEventHandler doWorkMethod, RunWorkerCompletedEventHandler completedMethod)
         {
             BackgroundWorker backgroundWorker = new BackgroundWorker();
-            backgroundWorker.DoWork += new DoWorkEventHandler(doworkthod);
+            backgroundWorker.DoWork += new DoWorkEventHandler(doWorkMethod);
             backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(completedMethod);
             backgroundWorker.RunWorkerAsync();
         }

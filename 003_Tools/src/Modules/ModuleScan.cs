@@ -309,15 +309,15 @@ namespace Tools.Modules
                 }
 
                 //恢复备份
-                if (File.Exists(Path.Combine(Global.appPath, "ComparisonTable.bak")))
+                if (File.Exists(Path.Combine(Global.appPath, References.BuildFileName_ComparisonTable_Backup)))
                 {
                     // The .bak replaces whatever the cancelled run left in ComparisonTable.xml and
                     // is then deleted, so the previous table comes back and is not restored a
                     // second time.
                     try
                     {
-                        string comparisonTable = Path.Combine(Global.appPath, "ComparisonTable.xml");
-                        string bak = Path.Combine(Global.appPath, "ComparisonTable.bak");
+                        string comparisonTable = Path.Combine(Global.appPath, References.BuildFileName_ComparisonTable);
+                        string bak = Path.Combine(Global.appPath, References.BuildFileName_ComparisonTable_Backup);
                         File.Copy(bak, comparisonTable, true);
                         File.Delete(bak);
                     }
@@ -672,7 +672,7 @@ namespace Tools.Modules
         private void UpdateUI_CheckComparisonTable()
         {
             //检查对照表
-            string ctPath = Path.Combine(Global.appPath, "ComparisonTable.xml");
+            string ctPath = Path.Combine(Global.appPath, References.BuildFileName_ComparisonTable);
             // Expects a ComparisonTable root with buildtime and count attributes. If either is
             // missing, the error is logged and the labels keep their old text.
             if (File.Exists(ctPath))
@@ -762,10 +762,10 @@ namespace Tools.Modules
                 // before its lookup, so the two agree.
                 string newPath = folderAddDialog.SelectedPath.ToLower();
 
-                Hashtable hasPath = setting.GetPathsHash();
+                Hashtable pathHash = setting.GetPathsHash();
 
                 // Relative paths and paths already in the setting are ignored without a message.
-                if (!hasPath.Contains(newPath) && Path.IsPathRooted(newPath))
+                if (!pathHash.Contains(newPath) && Path.IsPathRooted(newPath))
                 {
                     setting.Paths.Add(new ScanPath(newPath));
                     SaveSetting();
@@ -790,14 +790,14 @@ namespace Tools.Modules
                 List<string> backupPaths = new List<string>();
 
                 List<string> newPaths = frm.SelectedPath;
-                Hashtable hasPath = setting.GetPathsHash();
+                Hashtable pathHash = setting.GetPathsHash();
                 for (int i = 0; i < newPaths.Count; i++)
                 {
                     string newPath = newPaths[i];
-                    // IIS paths are kept as the dialog returns them, without lower-casing. hasPath
+                    // IIS paths are kept as the dialog returns them, without lower-casing. pathHash
                     // is read once before the loop, so it filters only against paths saved before
                     // this click.
-                    if (!hasPath.Contains(newPath) && Path.IsPathRooted(newPath))
+                    if (!pathHash.Contains(newPath) && Path.IsPathRooted(newPath))
                     {
                         setting.Paths.Add(new ScanPath(newPath));
                         backupPaths.Add(newPath);
@@ -856,13 +856,13 @@ namespace Tools.Modules
             {
                 List<string> backupPaths = new List<string>();
 
-                Hashtable hasPath = setting.GetPathsHash();
+                Hashtable pathHash = setting.GetPathsHash();
                 foreach (object selectitem in listBoxPaths.SelectedItems)
                 {
                     string path = selectitem.ToString();
-                    if (hasPath.Contains(path))
+                    if (pathHash.Contains(path))
                     {
-                        ScanPath delItem = (ScanPath)hasPath[path];
+                        ScanPath delItem = (ScanPath)pathHash[path];
                         setting.Paths.Remove(delItem);
                         // Backup entries are removed by the lower-cased path.
                         backupPaths.Add(delItem.Value.ToLower());

@@ -410,7 +410,6 @@ namespace Tools.Modules
             {
                 // Clear both patterns first so that only the one for the chosen type is kept.
                 autoserver.EveryWeek = null;
-                autoserver.EveryWeek = null;
                 autoserver.EveryMonth = null;
                 // Seconds are always written as zero, e.g. 08:30 becomes "08:30:00".
                 autoserver.RunDateTime = dtpTime.Value.ToString("HH:mm:00");
