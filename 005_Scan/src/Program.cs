@@ -160,7 +160,7 @@ namespace Scan
             List<ComparisonFileInfo> compareList = ScanManager.Scan(filter);
             // If the scan returns null, or the save fails, BuildComparisonTable writes nothing and
             // the failure is reported instead.
-            if (!ScanManager.BuildComparisonTable(compareList, Path.Combine(Global.AppPath, References.BuildFileName_ComparisonTable)))
+            if (!ScanManager.BuildComparisonTable(compareList, path))
             {
                 LogManager.WriteLog("创建对照表失败！");
                 Console.WriteLine("Build the file of scan (comparison table) Failed!");

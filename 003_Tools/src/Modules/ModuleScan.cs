@@ -309,7 +309,8 @@ namespace Tools.Modules
                 }
 
                 //恢复备份
-                if (File.Exists(Path.Combine(Global.appPath, References.BuildFileName_ComparisonTable_Backup)))
+                string bak = Path.Combine(Global.appPath, References.BuildFileName_ComparisonTable_Backup);
+                if (File.Exists(bak))
                 {
                     // The .bak replaces whatever the cancelled run left in ComparisonTable.xml and
                     // is then deleted, so the previous table comes back and is not restored a
@@ -317,7 +318,6 @@ namespace Tools.Modules
                     try
                     {
                         string comparisonTable = Path.Combine(Global.appPath, References.BuildFileName_ComparisonTable);
-                        string bak = Path.Combine(Global.appPath, References.BuildFileName_ComparisonTable_Backup);
                         File.Copy(bak, comparisonTable, true);
                         File.Delete(bak);
                     }
